@@ -1,0 +1,257 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Admin screen that loads competition settings, allowed versions and both leaderboards on start,
+/// lets them be edited in OnGUI, and saves the settings when the button is pressed.
+/// </summary>
+public class CreateNewCpt : MonoBehaviour
+{
+	private int addCptNumPlayer;
+
+	private int addStaticNumPlayer;
+
+	private DateTime cptEndTime;
+
+	private Leaderboards ldsInfoEasy;
+
+	private Leaderboards ldsInfoHard;
+
+	private string cptCashEasy = "Not recieved";
+
+	private string cptCashHard = "Not recieved";
+
+	private string subServerUrl = string.Empty;
+
+	private string strButton = "change";
+
+	private int iosVersion = -1;
+
+	private int googleVersion = -1;
+
+	private int amazoneVersion = -1;
+
+	private int mobangoVersion = -1;
+
+	private int yandexVersion = -1;
+
+	private int operaVersion = -1;
+
+	private void Awake()
+	{
+		// These events are static, so OnDestroy removes the same handlers; otherwise a reply
+		// arriving after destruction would still call this object.
+		RecieveEvents.onRecieveCptInfosForMan += onRecieveCptInfosForMan;
+		RecieveEvents.onRecieveAllowVersions += onRecieveAllowVersions;
+		RecieveEvents.onRecieveLeaderboards += onRecieveLeaderboards;
+	}
+
+	private void OnDestroy()
+	{
+		RecieveEvents.onRecieveCptInfosForMan -= onRecieveCptInfosForMan;
+		RecieveEvents.onRecieveAllowVersions -= onRecieveAllowVersions;
+		RecieveEvents.onRecieveLeaderboards -= onRecieveLeaderboards;
+	}
+
+	private void Start()
+	{
+		StartCoroutine(GAME_Services.GetCptInfosForMan());
+		StartCoroutine(GAME_Services.GetAllowVersions());
+		// true requests the easy board and false the hard one, matching bPlayMode in
+		// onRecieveLeaderboards.
+		StartCoroutine(GAME_Services.GetLeaderboardInfo(true));
+		StartCoroutine(GAME_Services.GetLeaderboardInfo(false));
+	}
+
+	private void onRecieveCptInfosForMan(int nError, CptInfosForMan cptInfo)
+	{
+		// On error the fields keep their defaults, so the cash areas still read "Not recieved".
+		if (nError == 0)
+		{
+			addCptNumPlayer = cptInfo.addNumCpt;
+			addStaticNumPlayer = cptInfo.addNumStatic;
+			cptEndTime = Convert.ToDateTime(cptInfo.endTime);
+			// The button offers creation only when neither description exists yet.
+			if (cptInfo.cptEasyDescription == null && cptInfo.cptDescription == null)
+			{
+				strButton = "Create New Cpt";
+			}
+			else
+			{
+				strButton = "change";
+			}
+			if (cptInfo.cptEasyDescription == null)
+			{
+				cptCashEasy = "no info";
+			}
+			else
+			{
+				cptCashEasy = cptInfo.cptEasyDescription;
+			}
+			if (cptInfo.cptDescription == null)
+			{
+				cptCashHard = "no info";
+			}
+			else
+			{
+				cptCashHard = cptInfo.cptDescription;
+			}
+			if (cptCashHard == null)
+			{
+				cptCashHard = string.Empty;
+			}
+			subServerUrl = cptInfo.subServerUrl;
+		}
+	}
+
+	private void onRecieveAllowVersions(int nError, AllowVersions allowVersions)
+	{
+		if (nError == 0)
+		{
+			iosVersion = allowVersions.ios;
+			googleVersion = allowVersions.google;
+			amazoneVersion = allowVersions.amazone;
+			mobangoVersion = allowVersions.mobango;
+			yandexVersion = allowVersions.yandex;
+			operaVersion = allowVersions.opera;
+		}
+	}
+
+	private void onRecieveSaveCptInfosForMan(int nError, int nRet)
+	{
+		if (nError == 0)
+		{
+		}
+	}
+
+	public void onRecieveLeaderboards(int nError, Leaderboards lds, bool bPlayMode)
+	{
+		if (nError == 0)
+		{
+			if (bPlayMode)
+			{
+				// Each board is sorted once on arrival; OnGUI then lists it in stored order.
+				ldsInfoEasy = lds;
+				SortLeaderboard(ref ldsInfoEasy);
+			}
+			else
+			{
+				ldsInfoHard = lds;
+				SortLeaderboard(ref ldsInfoHard);
+			}
+		}
+	}
+
+	private void Update()
+	{
+	}
+
+	private void OnGUI()
+	{
+		cptCashEasy = GUI.TextArea(new Rect(70f, 10f, 200f, 100f), cptCashEasy, 200);
+		cptCashHard = GUI.TextArea(new Rect(330f, 10f, 200f, 100f), cptCashHard, 200);
+		addCptNumPlayer = Convert.ToInt32(GUI.TextField(new Rect(90f, 150f, 200f, 30f), addCptNumPlayer.ToString(), 25));
+		addStaticNumPlayer = Convert.ToInt32(GUI.TextField(new Rect(90f, 200f, 200f, 30f), addStaticNumPlayer.ToString(), 25));
+		cptEndTime = Convert.ToDateTime(GUI.TextField(new Rect(90f, 250f, 200f, 30f), cptEndTime.ToString(), 25));
+		subServerUrl = GUI.TextField(new Rect(90f, 280f, 200f, 30f), subServerUrl, 25);
+		GUI.Label(new Rect(10f, 10f, 100f, 20f), "EasyCash:");
+		GUI.Label(new Rect(10f, 150f, 100f, 40f), "Competition\nAdd Players:");
+		GUI.Label(new Rect(10f, 200f, 100f, 40f), "Static\nAdd Players:");
+		GUI.Label(new Rect(10f, 250f, 100f, 40f), "End Time:");
+		GUI.Label(new Rect(10f, 280f, 100f, 40f), "SubServerUrl:");
+		if (GUI.Button(new Rect(300f, 250f, 100f, 50f), strButton))
+		{
+			StartCoroutine(GAME_Services.SaveCptInfosForMan(addCptNumPlayer, addStaticNumPlayer, cptCashHard, cptCashEasy, cptEndTime, subServerUrl));
+		}
+		// Top of the easy board; the hard board sits 260 below, its 250 height plus a 10 gap.
+		int num = 320;
+		if (ldsInfoEasy != null && ldsInfoEasy.topscores != null)
+		{
+			GUI.Label(new Rect(420f, 320f, 100f, 40f), ldsInfoEasy.numStaticPlayers.ToString());
+			string text = string.Empty;
+			// Rank is list position plus one, so it relies on SortLeaderboard having run.
+			for (int i = 0; i < ldsInfoEasy.topscores.cptInfos.Count; i++)
+			{
+				string text2 = text;
+				text = text2 + (i + 1) + "\t" + ldsInfoEasy.topscores.cptInfos[i].username + "\t" + ldsInfoEasy.topscores.cptInfos[i].score + "\t\t" + ldsInfoEasy.topscores.cptInfos[i].paypal + "\n";
+			}
+			GUI.TextArea(new Rect(10f, num, 400f, 250f), text);
+		}
+		if (ldsInfoHard != null && ldsInfoHard.topscores != null)
+		{
+			string text3 = string.Empty;
+			for (int j = 0; j < ldsInfoHard.topscores.cptInfos.Count; j++)
+			{
+				string text2 = text3;
+				text3 = text2 + (j + 1) + "\t" + ldsInfoHard.topscores.cptInfos[j].username + "\t" + ldsInfoHard.topscores.cptInfos[j].score + "\t\t" + ldsInfoHard.topscores.cptInfos[j].paypal + "\n";
+			}
+			GUI.TextArea(new Rect(10f, num + 260, 400f, 250f), text3);
+		}
+	}
+
+	/// <summary>
+	/// Exchange sort in place: higher score first, and on equal scores the earlier updatedtime
+	/// first. Example: (50, 10:05) at i and (50, 10:00) at j are swapped, since 10:05 is later.
+	/// Both lists are ordered the same way.
+	/// </summary>
+	private bool SortLeaderboard(ref Leaderboards ldb)
+	{
+		bool result = false;
+		// Without topscores nothing is sorted, and OnGUI then skips that board.
+		if (ldb.topscores == null)
+		{
+			return false;
+		}
+		if (ldb.topscores.staticInfos.Count > 0)
+		{
+			for (int i = 0; i < ldb.topscores.staticInfos.Count - 1; i++)
+			{
+				for (int j = i + 1; j < ldb.topscores.staticInfos.Count; j++)
+				{
+					if (ldb.topscores.staticInfos[i].score > ldb.topscores.staticInfos[j].score)
+					{
+						continue;
+					}
+					bool flag = true;
+					// updatedtime is parsed on every comparison, so it must be in a format
+					// Convert.ToDateTime accepts under the current culture.
+					if (ldb.topscores.staticInfos[i].score == ldb.topscores.staticInfos[j].score && Convert.ToDateTime(ldb.topscores.staticInfos[i].updatedtime) <= Convert.ToDateTime(ldb.topscores.staticInfos[j].updatedtime))
+					{
+						flag = false;
+					}
+					if (flag)
+					{
+						PlayerInfo playerInfo = ldb.topscores.staticInfos[i];
+						ldb.topscores.staticInfos[i] = ldb.topscores.staticInfos[j];
+						ldb.topscores.staticInfos[j] = playerInfo;
+					}
+				}
+			}
+		}
+		if (ldb.topscores.cptInfos.Count > 0)
+		{
+			for (int k = 0; k < ldb.topscores.cptInfos.Count - 1; k++)
+			{
+				for (int l = k + 1; l < ldb.topscores.cptInfos.Count; l++)
+				{
+					if (ldb.topscores.cptInfos[k].score > ldb.topscores.cptInfos[l].score)
+					{
+						continue;
+					}
+					bool flag2 = true;
+					if (ldb.topscores.cptInfos[k].score == ldb.topscores.cptInfos[l].score && Convert.ToDateTime(ldb.topscores.cptInfos[k].updatedtime) <= Convert.ToDateTime(ldb.topscores.cptInfos[l].updatedtime))
+					{
+						flag2 = false;
+					}
+					if (flag2)
+					{
+						PlayerInfo playerInfo2 = ldb.topscores.cptInfos[k];
+						ldb.topscores.cptInfos[k] = ldb.topscores.cptInfos[l];
+						ldb.topscores.cptInfos[l] = playerInfo2;
+					}
+				}
+			}
+		}
+		return result;
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class GoSignIn : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	/// <summary>
+	/// Slides the sign-in camera to the sign-in form.
+	/// </summary>
+	void OnClick()
+	{
+		SignInManager.instance.MoveStart(true);
+	}
+}

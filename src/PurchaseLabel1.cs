@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class PurchaseLabel1 : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+		// Amount shown with a leading plus, read once at Start.
+		GetComponent<UILabel>().text = "+"  +  GAME_UserInfos. NumCherriesForP1;
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}

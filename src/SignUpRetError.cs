@@ -1,0 +1,4 @@
+public static class SignUpRetError
+{
+    public static long ExistUsername = -1;
+};
