@@ -1,5 +1,3 @@
-using U3DXT.iOS.Native.Social.Twitter;
-using U3DXT.iOS.Native.Game.Services.GameCenter;
 using UnityEngine;
 
 public class Btn_close_freecherries : MonoBehaviour

@@ -397,6 +397,7 @@ public class GAME_Services : MonoBehaviour
 
     void Start()
     {
+        CheckConnectionToMasterServer();
     }
 
     void OnDestroy()

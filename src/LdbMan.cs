@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using Facebook;
-using U3DXT.iOS.Native.Social.Twitter;
-using U3DXT.iOS.Native.Game.Services.GameCenter;
 
 /// <summary>
 /// Leaderboard window. It sorts both lists, fills the rank and player-count labels, builds one row

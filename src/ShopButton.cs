@@ -1,5 +1,4 @@
 using UnityEngine;
-using prime31;
 using System.Security.Cryptography;
 
 public class ShopButton : MonoBehaviour {
