@@ -556,6 +556,18 @@ public class ServiceForMain : MonoBehaviour {
 		Invoke( "StopAnimation", 0.5f );
 	}
 
+	public AudioClip clickSound;
+
+	/// <summary>
+	/// Plays the button click sound, where the scene gives one.
+	/// </summary>
+	public void PlayClickSound(){
+		if( clickSound != null && audio != null ){
+			audio.clip = clickSound;
+			audio.Play();
+		}
+	}
+
 	void StopAnimation(){
 		if( spr_stick != null ){
 			spr_stick.ResetToBeginning();

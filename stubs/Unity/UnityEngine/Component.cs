@@ -1,0 +1,68 @@
+// Stands in for the Unity engine: Component (what is attached to a GameObject) and Behaviour (a
+// component that can be enabled and disabled).
+using System;
+
+namespace UnityEngine
+{
+	public class Component : Object
+	{
+		internal GameObject go;
+
+		public GameObject gameObject
+		{
+			get { return go; }
+			internal set { go = value; }
+		}
+
+		public Transform transform { get { return go.transform; } }
+
+		public override string name
+		{
+			get { return go.name; }
+			set { go.name = value; }
+		}
+
+		public string tag
+		{
+			get { return go.tag; }
+			set { go.tag = value; }
+		}
+
+		public T GetComponent<T>() { return go.GetComponent<T>(); }
+		public Component GetComponent(Type type) { return go.GetComponent(type); }
+		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
+		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
+
+		public void SendMessage(string methodName) { go.SendMessage(methodName); }
+		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
+		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
+
+		public AudioSource audio { get { return go.audio; } }
+		public Camera camera { get { return go.camera; } }
+		public Renderer renderer { get { return go.renderer; } }
+		public Rigidbody2D rigidbody2D { get { return go.rigidbody2D; } }
+		public Collider2D collider2D { get { return go.collider2D; } }
+	}
+
+	public class Behaviour : Component
+	{
+		internal bool enabledField = true;
+
+		/// <summary>Only enabled scripts get Update and OnGUI; switching runs OnEnable/OnDisable.</summary>
+		public bool enabled
+		{
+			get { return enabledField; }
+			set
+			{
+				if (enabledField == value) return;
+				enabledField = value;
+				if (this is MonoBehaviour mb && !destroyed && go.activeInHierarchy && mb.awoken)
+					Engine.Call(mb, value ? "OnEnable" : "OnDisable", null);
+			}
+		}
+
+		public bool isActiveAndEnabled { get { return enabledField && go.activeInHierarchy; } }
+	}
+}

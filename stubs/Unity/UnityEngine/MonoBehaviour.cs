@@ -1,0 +1,187 @@
+// Stands in for the Unity engine: MonoBehaviour, the base of every script, with Invoke timers by method
+// name and coroutines (waiting on null, WaitForSeconds, WWW, another Coroutine or a nested IEnumerator).
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool awoken;
+		internal bool started;
+
+		public void Invoke(string methodName, float time)
+		{
+			Engine.invokes.Add(new Engine.Timer { owner = this, method = methodName, due = Time.time + time, repeat = -1f });
+		}
+
+		public void InvokeRepeating(string methodName, float time, float repeatRate)
+		{
+			Engine.invokes.Add(new Engine.Timer { owner = this, method = methodName, due = Time.time + time, repeat = repeatRate });
+		}
+
+		public void CancelInvoke()
+		{
+			Engine.invokes.RemoveAll(t => t.owner == (object)this);
+		}
+
+		public void CancelInvoke(string methodName)
+		{
+			Engine.invokes.RemoveAll(t => t.owner == (object)this && t.method == methodName);
+		}
+
+		public bool IsInvoking()
+		{
+			return Engine.invokes.Exists(t => t.owner == (object)this);
+		}
+
+		public bool IsInvoking(string methodName)
+		{
+			return Engine.invokes.Exists(t => t.owner == (object)this && t.method == methodName);
+		}
+
+		/// <summary>Runs to its first yield at once; refused (null) on an inactive object, as in Unity.</summary>
+		public Coroutine StartCoroutine(IEnumerator routine)
+		{
+			return StartCoroutine(routine, null);
+		}
+
+		public Coroutine StartCoroutine(string methodName)
+		{
+			return StartCoroutine(methodName, null);
+		}
+
+		public Coroutine StartCoroutine(string methodName, object value)
+		{
+			MethodInfo m = Engine.FindMethod(GetType(), methodName);
+			if (m == null)
+			{
+				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+				return null;
+			}
+			var routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null);
+			return StartCoroutine(routine, methodName);
+		}
+
+		private Coroutine StartCoroutine(IEnumerator routine, string methodName)
+		{
+			if (destroyed || !gameObject.activeInHierarchy)
+			{
+				Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+				return null;
+			}
+			var co = new Coroutine { owner = this, methodName = methodName };
+			co.stack.Push(routine);
+			Engine.coroutines.Add(co);
+			co.Step();
+			return co;
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			foreach (Coroutine co in Engine.coroutines.FindAll(c => c.owner == this && c.methodName == methodName)) co.Stop();
+		}
+
+		public void StopCoroutine(IEnumerator routine)
+		{
+			foreach (Coroutine co in Engine.coroutines.FindAll(c => c.owner == this && c.stack.Contains(routine))) co.Stop();
+		}
+
+		public void StopCoroutine(Coroutine routine)
+		{
+			if (routine != null) routine.Stop();
+		}
+
+		public void StopAllCoroutines()
+		{
+			foreach (Coroutine co in Engine.coroutines.FindAll(c => c.owner == this)) co.Stop();
+		}
+
+		public static void print(object message)
+		{
+			Debug.Log(message);
+		}
+	}
+
+	public class YieldInstruction
+	{
+	}
+
+	/// <summary>Waits this many seconds of game time.</summary>
+	public sealed class WaitForSeconds : YieldInstruction
+	{
+		internal float seconds;
+
+		public WaitForSeconds(float seconds)
+		{
+			this.seconds = seconds;
+		}
+	}
+
+	/// <summary>A running coroutine: a stack of IEnumerators (nested ones on top) and what it waits for.</summary>
+	public sealed class Coroutine : YieldInstruction
+	{
+		internal MonoBehaviour owner;
+		internal string methodName;
+		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal bool done;
+		private object waitFor;
+		private int waitFrame;
+		private float waitUntil;
+
+		internal object Waiting { get { return waitFor; } }
+
+		internal bool Ready()
+		{
+			if (Time.frameCount <= waitFrame) return false;
+			if (waitFor is WaitForSeconds) return Time.time >= waitUntil;
+			if (waitFor is WWW www) return www.isDone;
+			if (waitFor is Coroutine co) return co.done;
+			return true;
+		}
+
+		internal void Stop()
+		{
+			done = true;
+			stack.Clear();
+			Engine.coroutines.Remove(this);
+		}
+
+		/// <summary>Runs until the next yield that waits.</summary>
+		internal void Step()
+		{
+			while (!done && stack.Count > 0)
+			{
+				IEnumerator top = stack.Peek();
+				bool more;
+				try
+				{
+					more = top.MoveNext();
+				}
+				catch (System.Exception e)
+				{
+					Debug.LogException(e);
+					Stop();
+					return;
+				}
+				if (!more)
+				{
+					stack.Pop();
+					continue;
+				}
+				object current = top.Current;
+				if (current is IEnumerator nested)
+				{
+					stack.Push(nested);
+					continue;
+				}
+				waitFor = current;
+				waitFrame = Time.frameCount;
+				if (current is WaitForSeconds w) waitUntil = Time.time + w.seconds;
+				return;
+			}
+			Stop();
+		}
+	}
+}
