@@ -675,10 +675,10 @@ public static class Scenes
 		ShopCamera shopCam = uiCamera.gameObject.Add<ShopCamera>();
 		GameObject hud = uiCamera.gameObject;
 
-		// The shop screen on the left, the store (cherry packs) on its right.
+		// The cherry packs (the scripts' shop) on the left, the items (their store) on the right.
 		GameObject scale = Obj("ShopScale", ui);
-		GameObject shopScreen = Obj("ShopScreen", scale, 0f, 0f);
-		GameObject store = Obj("StoreScreen", scale, 700f, 0f);
+		GameObject shopScreen = Obj("ShopScreen", scale, 700f, 0f);
+		GameObject store = Obj("StoreScreen", scale, 0f, 0f);
 		shopCam.uiCamera = uiCamera;
 		shopCam.posLeftTop = Obj("ShopLeftTop", scale, -320f, 568f);
 		shopCam.posRightTop = Obj("ShopRightTop", scale, 320f, 568f);

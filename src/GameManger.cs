@@ -1573,7 +1573,6 @@ public class GameManger : MonoBehaviour {
         }
         else
         {
-            StartCoroutine(BonusScoreAnimation(nPlusScore));
 
 
 
@@ -1642,6 +1641,7 @@ public class GameManger : MonoBehaviour {
             }
         }
 
+        StartCoroutine(BonusScoreAnimation(nPlusScore));
         this.grounds[this.mainGroundIndex].GetComponent<Grounds>().StartMoving();
         this.grounds[this.mainGroundIndex].GetComponent<Grounds>().SetCharacterObj(this.character.gameObject);
         Invoke("ShowLengthText", 0.2f);

@@ -104,7 +104,7 @@ public class InputNickname : MonoBehaviour
             }
 
             Invoke("SetFocusInput", 3f);
-
+            SubmitButton.oneSubmitClick = false;
             return;
         }
 

@@ -16,7 +16,7 @@ public class SubmitButton : MonoBehaviour {
 	}
 
 	void OnClick(){
-		// Only the first tap after Start is forwarded, since only Start resets the static flag.
+		// One tap at a time: the flag is cleared again by an empty name or the server's reply.
 		if( oneSubmitClick ){
 			return;
 		}

@@ -39,7 +39,7 @@ public abstract class GameTest : IDisposable
 	static Dictionary<FieldInfo, object> session;
 
 	/// <summary>GAME_Status's session statics back to how the first test found them, as at a new start.</summary>
-	static void ResetSession()
+	protected static void ResetSession()
 	{
 		if (session == null)
 		{

@@ -32,8 +32,6 @@ namespace UnityEngine
 			System.Array.Sort(this.keys, (a, b) => a.time.CompareTo(b.time));
 		}
 
-		public int length { get { return keys.Length; } }
-
 		public float Evaluate(float time)
 		{
 			if (keys.Length == 0) return 0f;

@@ -4,33 +4,23 @@ namespace UnityEngine
 {
 	public class AudioClip : Object
 	{
-		/// <summary>Seconds; a clip counts as playing this long.</summary>
-		public float length = 1f;
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public bool mute;
 		public bool loop;
-		private bool mPlaying;
-		private float mStarted;
-
-		public bool isPlaying
-		{
-			get { return mPlaying && clip != null && (loop || Time.time - mStarted < clip.length); }
-		}
+		public bool isPlaying { get; private set; }
 
 		public void Play()
 		{
-			mPlaying = true;
-			mStarted = Time.time;
+			isPlaying = true;
 		}
 
 		public void Stop()
 		{
-			mPlaying = false;
+			isPlaying = false;
 		}
 	}
 

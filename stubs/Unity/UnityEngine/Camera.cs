@@ -5,7 +5,6 @@ namespace UnityEngine
 	{
 		public float orthographicSize = 5f;
 		public bool orthographic = true;
-		public float depth;
 		/// <summary>Width over height; a portrait phone screen unless the scene sets it.</summary>
 		public float aspect = 640f / 1136f;
 

@@ -40,10 +40,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
 
 		public AudioSource audio { get { return go.audio; } }
-		public Camera camera { get { return go.camera; } }
-		public Renderer renderer { get { return go.renderer; } }
-		public Rigidbody2D rigidbody2D { get { return go.rigidbody2D; } }
-		public Collider2D collider2D { get { return go.collider2D; } }
 	}
 
 	public class Behaviour : Component
@@ -62,7 +58,5 @@ namespace UnityEngine
 					Engine.Call(mb, value ? "OnEnable" : "OnDisable", null);
 			}
 		}
-
-		public bool isActiveAndEnabled { get { return enabledField && go.activeInHierarchy; } }
 	}
 }

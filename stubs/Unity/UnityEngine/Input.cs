@@ -11,7 +11,6 @@ namespace UnityEngine
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 
 		public static Vector3 mousePosition { get; set; }
-		public static int touchCount { get { return held ? 1 : 0; } }
 
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && up; }

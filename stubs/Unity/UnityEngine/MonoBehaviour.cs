@@ -2,7 +2,6 @@
 // name and coroutines (waiting on null, WaitForSeconds, WWW, another Coroutine or a nested IEnumerator).
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -31,76 +30,19 @@ namespace UnityEngine
 			Engine.invokes.RemoveAll(t => t.owner == (object)this && t.method == methodName);
 		}
 
-		public bool IsInvoking()
-		{
-			return Engine.invokes.Exists(t => t.owner == (object)this);
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			return Engine.invokes.Exists(t => t.owner == (object)this && t.method == methodName);
-		}
-
 		/// <summary>Runs to its first yield at once; refused (null) on an inactive object, as in Unity.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine)
-		{
-			return StartCoroutine(routine, null);
-		}
-
-		public Coroutine StartCoroutine(string methodName)
-		{
-			return StartCoroutine(methodName, null);
-		}
-
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			MethodInfo m = Engine.FindMethod(GetType(), methodName);
-			if (m == null)
-			{
-				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-				return null;
-			}
-			var routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null);
-			return StartCoroutine(routine, methodName);
-		}
-
-		private Coroutine StartCoroutine(IEnumerator routine, string methodName)
 		{
 			if (destroyed || !gameObject.activeInHierarchy)
 			{
 				Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
 				return null;
 			}
-			var co = new Coroutine { owner = this, methodName = methodName };
+			var co = new Coroutine { owner = this };
 			co.stack.Push(routine);
 			Engine.coroutines.Add(co);
 			co.Step();
 			return co;
-		}
-
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Coroutine co in Engine.coroutines.FindAll(c => c.owner == this && c.methodName == methodName)) co.Stop();
-		}
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine co in Engine.coroutines.FindAll(c => c.owner == this && c.stack.Contains(routine))) co.Stop();
-		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			if (routine != null) routine.Stop();
-		}
-
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine co in Engine.coroutines.FindAll(c => c.owner == this)) co.Stop();
-		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
 		}
 	}
 
@@ -123,7 +65,6 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal string methodName;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal bool done;
 		private object waitFor;

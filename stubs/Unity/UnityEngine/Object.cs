@@ -125,7 +125,7 @@ namespace UnityEngine
 		}
 
 		// Like Unity's serialisation: the engine's own components keep all their fields, the game's
-		// scripts their public and [SerializeField] ones; arrays and lists are copied.
+		// scripts their public ones; arrays and lists are copied.
 		private static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
 		{
 			if (from is Behaviour b) ((Behaviour)to).enabledField = b.enabledField;
@@ -135,7 +135,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (f.IsNotSerialized) continue;
-					if (!engineType && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+					if (!engineType && !f.IsPublic) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 			}
@@ -159,11 +159,5 @@ namespace UnityEngine
 			}
 			return value;
 		}
-	}
-
-	/// <summary>Marks a private field of a script as kept by Instantiate.</summary>
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute
-	{
 	}
 }

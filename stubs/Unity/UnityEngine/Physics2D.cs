@@ -18,13 +18,6 @@ namespace UnityEngine
 		public bool isTrigger;
 		public Vector2 offset;
 
-		/// <summary>Unity 4's name for offset.</summary>
-		public Vector2 center
-		{
-			get { return offset; }
-			set { offset = value; }
-		}
-
 		/// <summary>The body on this object or the nearest parent.</summary>
 		public Rigidbody2D attachedRigidbody
 		{
@@ -88,8 +81,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Collider2D collider;
-		public Rigidbody2D rigidbody;
-		public Transform transform;
 	}
 
 	public class Collider : Component
@@ -237,7 +228,7 @@ namespace UnityEngine
 
 		private static Collision2D Describe(Collider2D other)
 		{
-			return new Collision2D { gameObject = other.gameObject, collider = other, rigidbody = other.attachedRigidbody, transform = other.transform };
+			return new Collision2D { gameObject = other.gameObject, collider = other };
 		}
 
 		// Sent to every script of the object, enabled or not, as Unity does for physics messages.

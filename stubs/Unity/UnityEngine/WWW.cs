@@ -21,11 +21,8 @@ namespace UnityEngine
 		private byte[] mBytes = new byte[0];
 		private Task task;
 
-		public string url { get; private set; }
-
 		public WWW(string url)
 		{
-			this.url = url;
 			if (!Engine.Online)
 			{
 				Finish(null, "Cannot resolve destination host");
