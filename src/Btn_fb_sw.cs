@@ -9,9 +9,12 @@ using SocialPosting;
 public class Btn_fb_sw : MonoBehaviour {
 
 	/// <summary>
-	/// The time of the last post is kept in PlayerPrefs, so the wait outlasts the scene.
+	/// The network posted to; the time of the last post is kept in PlayerPrefs under
+	/// "LastPost" + its name, so the wait outlasts the scene.
 	/// </summary>
-	const string strKeyLastPost = "LastPostFacebook";
+	protected virtual string strNetwork { get { return "Facebook"; } }
+	protected virtual string strCannotPost { get { return Descripts.Str_CannotPostFacebook; } }
+	string strKeyLastPost { get { return "LastPost" + strNetwork; } }
 
 	/// <summary>
 	/// Enabled when online and the wait since the last post is over; greyed otherwise.
@@ -34,13 +37,13 @@ public class Btn_fb_sw : MonoBehaviour {
 		string strPost = GAME_UserInfos.playmode == GAME_Status.HardMode ? Descripts.Str_PostForCash : Descripts.Str_PostForCherry;
 
 		DialogManager.Instance.SetLabel( Descripts.Str_OK, Descripts.Str_Cancel, Descripts.Str_OK );
-		if( ! SocialService.Post( "Facebook", strPost, GAME_Status.PlayScreenshotFile, GAME_UserInfos.UrlGoogleForPost ) ){
-			Debug.Log( "Facebook post failed" );
-			DialogManager.Instance.ShowSubmitDialog( Descripts.Str_CannotPostFacebook, (result) => { } );
+		if( ! SocialService.Post( strNetwork, strPost, GAME_Status.PlayScreenshotFile, GAME_UserInfos.UrlGoogleForPost ) ){
+			Debug.Log( strNetwork + " post failed" );
+			DialogManager.Instance.ShowSubmitDialog( strCannotPost, (result) => { } );
 			return;
 		}
 
-		Debug.Log( "Facebook post done" );
+		Debug.Log( strNetwork + " post done" );
 		PlayerPrefs.SetString( strKeyLastPost, DateTime.Now.Ticks.ToString() );
 		GameManger.manager.PlusCherryForPost( GAME_UserInfos.NumCherriesForPost );
 		GAME_UserInfos.NumPosted++;

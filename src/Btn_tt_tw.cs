@@ -1,52 +1,10 @@
 using UnityEngine;
-using System;
-using SocialPosting;
 
 /// <summary>
-/// Twitter share button of the free-cherry window. A post of the play screenshot grants
-/// NumCherriesForPost, and the button then waits NumSecondsRestoreSocial seconds.
+/// Twitter share button of the free-cherry window: the Facebook button's post, to Twitter.
 /// </summary>
-public class Btn_tt_tw : MonoBehaviour {
+public class Btn_tt_tw : Btn_fb_sw {
 
-	/// <summary>
-	/// The time of the last post is kept in PlayerPrefs, so the wait outlasts the scene.
-	/// </summary>
-	const string strKeyLastPost = "LastPostTwitter";
-
-	/// <summary>
-	/// Enabled when online and the wait since the last post is over; greyed otherwise.
-	/// </summary>
-	public void CheckEnablable(){
-		long nTicks;
-		DateTime lastPost = DateTime.MinValue;
-		if( long.TryParse( PlayerPrefs.GetString( strKeyLastPost, "" ), out nTicks ) )
-			lastPost = new DateTime( nTicks );
-
-		if( GAME_Status.g_bOnline && ( DateTime.Now - lastPost ).TotalSeconds >= GAME_UserInfos.NumSecondsRestoreSocial ){
-			GetComponent<DisableAllButtons>().SetEnableButton();
-		}
-		else{
-			GetComponent<DisableAllButtons>().SetDisableButton();
-		}
-	}
-
-	void OnClick(){
-		string strPost = GAME_UserInfos.playmode == GAME_Status.HardMode ? Descripts.Str_PostForCash : Descripts.Str_PostForCherry;
-
-		DialogManager.Instance.SetLabel( Descripts.Str_OK, Descripts.Str_Cancel, Descripts.Str_OK );
-		if( ! SocialService.Post( "Twitter", strPost, GAME_Status.PlayScreenshotFile, GAME_UserInfos.UrlGoogleForPost ) ){
-			Debug.Log( "Twitter post failed" );
-			DialogManager.Instance.ShowSubmitDialog( Descripts.Str_CannotPostTwitter, (result) => { } );
-			return;
-		}
-
-		Debug.Log( "Twitter post done" );
-		PlayerPrefs.SetString( strKeyLastPost, DateTime.Now.Ticks.ToString() );
-		GameManger.manager.PlusCherryForPost( GAME_UserInfos.NumCherriesForPost );
-		GAME_UserInfos.NumPosted++;
-		GAME_UserInfos.PressedSocialButton++;
-		CheckEnablable();
-
-		DialogManager.Instance.ShowSubmitDialog( Descripts.Str_NextPostHours, (result) => { } );
-	}
+	protected override string strNetwork { get { return "Twitter"; } }
+	protected override string strCannotPost { get { return Descripts.Str_CannotPostTwitter; } }
 }
