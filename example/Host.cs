@@ -40,9 +40,9 @@ public class Host
 		output.Flush();
 	}
 
-	public void Start(string scene = "first")
+	public void Start()
 	{
-		Engine.LoadScene(scene);
+		Engine.LoadScene("first");
 		Engine.Frame(FrameSeconds);
 	}
 

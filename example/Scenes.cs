@@ -9,8 +9,8 @@ using static Make;
 /// </summary>
 public static class Scenes
 {
-	public const string SignIn = "signin";
-	public const string Admin = "admin";
+	const string SignIn = "signin";
+	const string Admin = "admin";
 
 	public static void RegisterAll()
 	{
@@ -23,7 +23,7 @@ public static class Scenes
 	}
 
 	/// <summary>The object that lives on across scenes: made in `first` when it is not there yet.</summary>
-	public static void Services()
+	static void Services()
 	{
 		if (UndesroyObj.instance != null)
 			return;

@@ -18,10 +18,6 @@ public class Bridge : MonoBehaviour {
 	float fToAngle;
 	float fFallElapsed;
 
-	void Start () {
-	
-	}
-	
 	void Update () {
 		if (!bFallAction) return;
 

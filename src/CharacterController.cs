@@ -24,14 +24,6 @@ public class CharacterController : MonoBehaviour {
 	/// </summary>
 	bool bWalkOnGround = false;
 
-	void Start () {
-	
-	}
-	
-	void Update () {
-	
-	}
-
 	/// <summary>
 	/// Standing still: the body is under gravity again.
 	/// </summary>

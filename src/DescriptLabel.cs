@@ -13,10 +13,6 @@ public class DescriptLabel : MonoBehaviour {
 	float fToAlpha;
 	float fElapsed;
 
-	void Start () {
-	
-	}
-	
 	void Update () {
 		if (!bFading) return;
 		fElapsed += Time.deltaTime;

@@ -24,7 +24,7 @@ public class GAME_UserInfos
 	#region Stored as text
 	static string GetText(string key, string def)
 	{
-		return PlayerPrefs.HasKey(key) ? PlayerPrefs.GetString(key, def) : def;
+		return PlayerPrefs.GetString(key, def);
 	}
 
 	/// <summary>A null value removes the key, so the member reads as its default again.</summary>

@@ -8,12 +8,9 @@ public class GameOverMenu : MonoBehaviour {
 
 	public AudioClip newScoreSound;
 
-	bool bNewScore = false;
-
 	public void IsNewScore(bool bNew){
-		bNewScore = bNew;
 		Debug.Log("GameOverMenu IsNewScore : " + bNew.ToString());
-		if (bNewScore && newScoreSound != null && audio != null)
+		if (bNew && newScoreSound != null && audio != null)
 		{
 			audio.clip = newScoreSound;
 			audio.Play();

@@ -39,10 +39,6 @@ public class Grounds : MonoBehaviour {
 	GameObject characterObj;
 	GameObject mainBridgeObj;
 
-	void Start () {
-	
-	}
-	
 	/// <summary>
 	/// A moving ground goes up and down at a steady speed, turning at its bounds, and takes the
 	/// character and the growing stick along.

@@ -20,7 +20,7 @@ public class RecieveEvents
 }
 
 /// <summary>
-/// The competition's time, the type of a ServiceForMain field that nothing reads yet.
+/// The competition's time, the type of a ServiceForMain field that nothing reads.
 /// </summary>
 public class CompetitionTime
 {

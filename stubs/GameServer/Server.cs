@@ -1,7 +1,6 @@
 // Stand-in for the game's web server: serves GET /Service.svc/<Method>?query over HTTP on loopback.
 using System;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Web;
@@ -16,13 +15,13 @@ namespace GameServer
 	public static class Server
 	{
 		/// <summary>Listens on prefix (a loopback address such as http://127.0.0.1:8090/) with fresh state.</summary>
-		public static HttpListener Start(string prefix, Settings settings = null)
+		public static HttpListener Start(string prefix)
 		{
 			if (!prefix.EndsWith("/"))
 				prefix += "/";
 			if (!new Uri(prefix).IsLoopback)
 				throw new ArgumentException("The server listens on loopback only, not " + prefix);
-			State state = new State(settings ?? new Settings(), prefix.TrimEnd('/'));
+			State state = new State(new Settings(), prefix.TrimEnd('/'));
 			HttpListener listener = new HttpListener();
 			listener.Prefixes.Add(prefix);
 			listener.Start();
@@ -30,16 +29,6 @@ namespace GameServer
 			thread.IsBackground = true;
 			thread.Start();
 			return listener;
-		}
-
-		/// <summary>A loopback address on a port that is free now.</summary>
-		public static string FreePrefix()
-		{
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			return "http://127.0.0.1:" + port + "/";
 		}
 
 		static void Serve(HttpListener listener, State state)
@@ -72,12 +61,8 @@ namespace GameServer
 			string method = at < 0 ? string.Empty : path.Substring(at + root.Length);
 			try
 			{
-				object reply = null;
-				if (state.settings.Maintenance && method != "GetReasonMainServerBlock")
-					status = 503;
-				else
-					reply = state.Handle(method, HttpUtility.ParseQueryString(query < 0 ? string.Empty : url.Substring(query)));
-				if (reply == null && status == 200)
+				object reply = state.Handle(method, HttpUtility.ParseQueryString(query < 0 ? string.Empty : url.Substring(query)));
+				if (reply == null)
 					status = 404;
 				if (reply is string)
 					type = "text/plain";
@@ -89,7 +74,6 @@ namespace GameServer
 				type = "text/plain";
 				body = ex.Message;
 			}
-			Console.WriteLine(status + " " + url);
 			byte[] bytes = Encoding.UTF8.GetBytes(body);
 			context.Response.StatusCode = status;
 			context.Response.ContentType = type + "; charset=utf-8";

@@ -9,7 +9,7 @@ namespace GameServer
 	/// What the server sends the game at sign-in and sign-up, and what the admin screen edits
 	/// (competition, added player counts, allowed versions).
 	/// </summary>
-	public class Settings
+	class Settings
 	{
 		// Prices and rewards, in cherries.
 		public int CherriesForPost = 10;
@@ -54,12 +54,8 @@ namespace GameServer
 		public int AddNumStatic = 0;
 		public int TopCount = 100;
 
-		// The main and sub server addresses (null: this server's own address), and the sub
-		// server's answer when the main one is down for maintenance.
-		public string MainServerUrl = null;
+		// The sub server's address (null: this server's own address).
 		public string SubServerUrl = null;
-		public bool Maintenance = false;
-		public string MaintenanceMessage = "The server is under maintenance.";
 
 		/// <summary>
 		/// The lowest version allowed on the store of this device; for a device of no known store,

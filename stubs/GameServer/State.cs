@@ -30,11 +30,11 @@ namespace GameServer
 	/// <summary>
 	/// The server's state: accounts and the settings, which the admin calls change.
 	/// </summary>
-	public class State
+	class State
 	{
 		const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
 
-		public readonly Settings settings;
+		readonly Settings settings;
 		readonly string ownUrl;
 		readonly Dictionary<long, Account> accounts = new Dictionary<long, Account>();
 		long lastId;
@@ -45,7 +45,6 @@ namespace GameServer
 			this.ownUrl = ownUrl;
 		}
 
-		public string MainUrl { get { return string.IsNullOrEmpty(settings.MainServerUrl) ? ownUrl : settings.MainServerUrl.TrimEnd('/'); } }
 		string SubUrl { get { return string.IsNullOrEmpty(settings.SubServerUrl) ? ownUrl : settings.SubServerUrl; } }
 		bool Running { get { return DateTime.Now < settings.CompetitionEnd; } }
 		/// <summary>The competition number, negative once it has ended.</summary>
@@ -148,8 +147,7 @@ namespace GameServer
 
 		object Leaderboards(int mode)
 		{
-			List<Account> cpt = accounts.Values.Where(a => CptScore(a, mode) > 0)
-				.OrderByDescending(a => a.Cpt[mode]).ThenBy(a => a.CptTime[mode]).ToList();
+			List<Account> cpt = CptRanking(mode).ToList();
 			List<Account> best = accounts.Values.Where(a => a.Best[mode] > 0)
 				.OrderByDescending(a => a.Best[mode]).ThenBy(a => a.BestTime[mode]).ToList();
 			return new
@@ -205,8 +203,7 @@ namespace GameServer
 			{
 				for (int mode = 0; mode < 2; mode++)
 				{
-					Account winner = accounts.Values.Where(a => CptScore(a, mode) > 0)
-						.OrderByDescending(a => a.Cpt[mode]).ThenBy(a => a.CptTime[mode]).FirstOrDefault();
+					Account winner = CptRanking(mode).FirstOrDefault();
 					if (winner != null && winner.Paypal.Length == 0)
 						winner.NeedPaypal = true;
 				}
@@ -217,7 +214,7 @@ namespace GameServer
 			settings.HardDescription = q["hardCptDescription"] ?? settings.HardDescription;
 			settings.EasyDescription = q["easyCptDescription"] ?? settings.EasyDescription;
 			DateTime end;
-			if (DateTime.TryParse(q["endTime"], out end) || DateTime.TryParse(q["endTime"], CultureInfo.InvariantCulture, DateTimeStyles.None, out end))
+			if (DateTime.TryParse(q["endTime"], out end))
 				settings.CompetitionEnd = end;
 			if (!string.IsNullOrEmpty(q["subServerUrl"]))
 				settings.SubServerUrl = q["subServerUrl"];
@@ -238,15 +235,13 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The sub server's answer, "id|text": 2 with a message while the main server is in
-		/// maintenance, 1 with the main server's address when the game asked with another one, else 0.
+		/// The sub server's answer, "id|text": 1 with this server's address when the game asked with
+		/// another main server, else 0.
 		/// </summary>
 		string ReasonMainServerBlock(NameValueCollection q)
 		{
-			if (settings.Maintenance)
-				return "2|" + settings.MaintenanceMessage;
-			if (!string.Equals((q["mainServerUrl"] ?? string.Empty).TrimEnd('/'), MainUrl, StringComparison.OrdinalIgnoreCase))
-				return "1|" + MainUrl;
+			if (!string.Equals((q["mainServerUrl"] ?? string.Empty).TrimEnd('/'), ownUrl, StringComparison.OrdinalIgnoreCase))
+				return "1|" + ownUrl;
 			return "0|";
 		}
 
@@ -294,6 +289,12 @@ namespace GameServer
 			return NewAccount(id, -1);
 		}
 
+		/// <summary>The players of the running competition in a mode, best first, the earlier first on a tie.</summary>
+		IEnumerable<Account> CptRanking(int mode)
+		{
+			return accounts.Values.Where(a => CptScore(a, mode) > 0).OrderByDescending(a => a.Cpt[mode]).ThenBy(a => a.CptTime[mode]);
+		}
+
 		int CptScore(Account a, int mode)
 		{
 			return a.CptNumber == settings.CompetitionNumber ? a.Cpt[mode] : 0;
@@ -308,11 +309,7 @@ namespace GameServer
 		static int Int(string s, int def)
 		{
 			int n;
-			if (int.TryParse(s, out n))
-				return n;
-			if (string.Equals(s, "false", StringComparison.OrdinalIgnoreCase))
-				return 0;
-			return Bool(s) ? 1 : def;
+			return int.TryParse(s, out n) ? n : def;
 		}
 
 		static float Float(string s, float def)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -21,12 +22,13 @@ public abstract class GameTest : IDisposable
 	readonly StringWriter screen = new StringWriter();
 	protected readonly Host host;
 
-	protected GameTest() : this(null) { }
-
-	protected GameTest(GameServer.Settings settings)
+	protected GameTest()
 	{
-		string prefix = GameServer.Server.FreePrefix();
-		server = GameServer.Server.Start(prefix, settings);
+		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		string prefix = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+		probe.Stop();
+		server = GameServer.Server.Start(prefix);
 		serverUrl = prefix.TrimEnd('/');
 		Environment.SetEnvironmentVariable("GAME_SERVER_URL", serverUrl);
 		prefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");

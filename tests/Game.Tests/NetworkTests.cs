@@ -98,11 +98,12 @@ public class NetworkTests : GameTest
 	}
 
 	[Fact]
-	public void J15_NicknameIsSubmittedUnlessTaken()
+	public void J15_NicknameIsAskedForAndSubmittedUnlessTaken()
 	{
 		OtherPlayer(1, "bob");
 		SignUpInMain();
 		Assert.Contains("Submit: Submit", Run("load main", "wait 2", "show"));
+		Assert.Contains("\nMessage: Please input your nickname.", Run("click Submit", "wait 0.5", "show"));
 		string screen = Run("type Nickname bob", "click Submit", "wait 2", "show");
 		Assert.Contains("Nickname already exists", screen);
 		Assert.Equal(GAME_UserInfos.noneName, GAME_UserInfos.Username);

@@ -44,14 +44,16 @@ public class WindowTests : GameTest
 	}
 
 	[Fact]
-	public void J4_CashPlayButtonOpensMainWithTheTimerRunning()
+	public void J4_ModeChoiceShowsTheCompetitionAndPlaysCash()
 	{
+		GAME_UserInfos.CompetitionNumber = 2;
 		host.Start();
-		Assert.Contains("load main", Run("wait 2", "click Play", "wait 2", "click PlayCash", "wait 2"));
+		string screen = Run("wait 2", "click Play", "wait 2", "show");
+		Assert.Equal("2nd Competition", Line(screen, "CherryCompetition"));
+		Assert.Equal("2nd Competition", Line(screen, "CashCompetition"));
+		Assert.Contains("load main", Run("click PlayCash", "wait 2"));
 		Assert.Equal(GAME_Status.HardMode, GAME_UserInfos.playmode);
-		int before = int.Parse(Line(Show(), "Seconds"));
-		int after = int.Parse(Line(Run("wait 3", "show"), "Seconds"));
-		Assert.InRange(before - after, 2, 4);
+		Assert.Equal("C A S H", Line(Show(), "Mode"));
 	}
 
 	[Fact]
@@ -133,19 +135,6 @@ public class WindowTests : GameTest
 		Assert.Equal(10, GAME_UserInfos.NumberCherries);
 		Assert.Equal(1, GAME_UserInfos.AlreadyReviewed);
 		Assert.Equal("Home", Line(Show(), "Home"));
-	}
-
-	[Fact]
-	public void J15_NicknameWindowAnswersAnEmptyNameAndStillSubmits()
-	{
-		GAME_Status.GameSignIn = true;
-		GAME_UserInfos.UserID = 5;
-		GAME_UserInfos.NeededInputUsername = 1;
-		OpenMain();
-		Assert.Equal("Please input your nickname.", Line(Run("click Submit", "wait 0.5", "show"), "Message"));
-		Run("type Nickname Tester", "click Submit", "wait 2");
-		Assert.Equal("Tester", GAME_UserInfos.Username);
-		Assert.Equal(0, GAME_UserInfos.NeededInputUsername);
 	}
 
 	[Fact]

@@ -1,5 +1,4 @@
-// Stand-in for NGUI's UISprite: the name of the atlas sprite it would show.
+// Stand-in for NGUI's UISprite: a widget showing an atlas sprite (colour, alpha and height only).
 public class UISprite : UIWidget
 {
-	public string spriteName = "";
 }

@@ -1,13 +1,7 @@
-// Stand-in for NGUI's UIToggle: a check box or tab whose value starts as startsActive.
+// Stand-in for NGUI's UIToggle: a check box or tab, and whether it starts checked.
 using UnityEngine;
 
 public class UIToggle : MonoBehaviour
 {
 	public bool startsActive;
-	public bool value;
-
-	void Start()
-	{
-		value = startsActive;
-	}
 }

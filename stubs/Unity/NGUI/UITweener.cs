@@ -18,12 +18,6 @@ public abstract class UITweener : MonoBehaviour
 	private bool mStarted = false;
 	private float mWait = 0f;
 
-	public float tweenFactor
-	{
-		get { return mFactor; }
-		set { mFactor = Mathf.Clamp01(value); }
-	}
-
 	/// <summary>An enabled tween plays from the scene's start.</summary>
 	protected void Start()
 	{

@@ -1,10 +1,9 @@
-// Stand-in for NGUI's UIWidget: the colour, alpha and size that labels and sprites share. Nothing is drawn.
+// Stand-in for NGUI's UIWidget: the colour, alpha and height that labels and sprites share. Nothing is drawn.
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
 	public Color color = new Color(1f, 1f, 1f, 1f);
-	public int width = 100;
 	public int height = 100;
 
 	/// <summary>The alpha is the colour's alpha.</summary>

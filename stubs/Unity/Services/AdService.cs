@@ -9,18 +9,14 @@ namespace AdNetwork
 		/// <summary>Each ad asked for, in order: "banner" or "interstitial".</summary>
 		public static readonly List<string> Shown = new List<string>();
 
-		/// <summary>True from ShowBanner until HideBanner.</summary>
-		public static bool BannerVisible { get; private set; }
-
 		public static void ShowBanner()
 		{
-			BannerVisible = true;
 			Shown.Add("banner");
 		}
 
+		/// <summary>No banner is drawn, so there is nothing to take away.</summary>
 		public static void HideBanner()
 		{
-			BannerVisible = false;
 		}
 
 		public static void ShowInterstitial()

@@ -24,7 +24,7 @@ namespace UnityEngine
 
 	public class AnimationCurve
 	{
-		public Keyframe[] keys;
+		private readonly Keyframe[] keys;
 
 		public AnimationCurve(params Keyframe[] keys)
 		{

@@ -8,11 +8,10 @@ namespace UnityEngine
 {
 	public enum SystemLanguage
 	{
-		Chinese, ChineseSimplified, ChineseTraditional, English, French, German, Italian, Japanese, Korean,
-		Russian, Spanish, Unknown
+		Chinese, ChineseSimplified, English, French, German, Italian, Japanese, Korean, Russian, Spanish
 	}
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
@@ -21,8 +20,6 @@ namespace UnityEngine
 		{
 			Engine.pendingLoad = name;
 		}
-
-		public static string loadedLevelName { get { return Engine.SceneName; } }
 
 		public static void Quit()
 		{

@@ -1,7 +1,5 @@
 // Stands in for the Unity engine: Component (what is attached to a GameObject) and Behaviour (a
 // component that can be enabled and disabled).
-using System;
-
 namespace UnityEngine
 {
 	public class Component : Object
@@ -29,15 +27,7 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return go.GetComponent(type); }
-		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
-
-		public void SendMessage(string methodName) { go.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
 
 		public AudioSource audio { get { return go.audio; } }
 	}
@@ -46,7 +36,7 @@ namespace UnityEngine
 	{
 		internal bool enabledField = true;
 
-		/// <summary>Only enabled scripts get Update and OnGUI; switching runs OnEnable/OnDisable.</summary>
+		/// <summary>Only enabled scripts get Update and OnGUI; switching one off runs its OnDisable.</summary>
 		public bool enabled
 		{
 			get { return enabledField; }
@@ -54,8 +44,8 @@ namespace UnityEngine
 			{
 				if (enabledField == value) return;
 				enabledField = value;
-				if (this is MonoBehaviour mb && !destroyed && go.activeInHierarchy && mb.awoken)
-					Engine.Call(mb, value ? "OnEnable" : "OnDisable", null);
+				if (!value && this is MonoBehaviour mb && !destroyed && go.activeInHierarchy && mb.awoken)
+					Engine.Call(mb, "OnDisable", null);
 			}
 		}
 	}

@@ -2,7 +2,6 @@
 // builds and loads scenes with it, sets the input and runs frames (Awake/Start, Update, coroutines and
 // Invoke timers, 2D physics, OnGUI, destroys, then a level load the game asked for).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -25,7 +24,7 @@ namespace UnityEngine
 		internal static readonly HashSet<int> guiPresses = new HashSet<int>();
 		internal static string pendingLoad;
 		private static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		private static readonly List<(Object obj, float due)> destroys = new List<(Object, float)>();
+		private static readonly List<Object> destroys = new List<Object>();
 		private static readonly Queue<bool> mouseChanges = new Queue<bool>();
 		private static readonly HashSet<KeyCode> keysNext = new HashSet<KeyCode>();
 		private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -175,13 +174,7 @@ namespace UnityEngine
 				{
 					if (mb.started || mb.destroyed) continue;
 					mb.started = true;
-					MethodInfo m = FindMethod(mb.GetType(), "Start");
-					if (m != null && typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
-					{
-						var routine = (IEnumerator)Invoke(mb, m, null);
-						if (routine != null) mb.StartCoroutine(routine);
-					}
-					else Call(mb, "Start", null);
+					Call(mb, "Start", null);
 				}
 			}
 		}
@@ -219,19 +212,18 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void QueueDestroy(Object obj, float t)
+		internal static void QueueDestroy(Object obj)
 		{
-			destroys.Add((obj, Time.time + t));
+			destroys.Add(obj);
 		}
 
+		// OnDestroy may destroy more; those go in this frame too.
 		private static void RunDestroys()
 		{
-			while (true)
+			while (destroys.Count > 0)
 			{
-				int i = destroys.FindIndex(d => d.due <= Time.time);
-				if (i < 0) return;
-				Object obj = destroys[i].obj;
-				destroys.RemoveAt(i);
+				Object obj = destroys[0];
+				destroys.RemoveAt(0);
 				if (obj.destroyed) continue;
 				if (obj is GameObject go) DestroyNow(go);
 				else if (obj is Transform t) Debug.LogError("Destroying the transform component is not allowed (" + t.name + ").");
@@ -265,7 +257,7 @@ namespace UnityEngine
 			c.destroyed = true;
 		}
 
-		/// <summary>First activation runs Awake; then OnEnable/OnDisable; going inactive stops coroutines.</summary>
+		/// <summary>First activation runs Awake; going inactive runs OnDisable and stops coroutines.</summary>
 		internal static void ActivationChanged(GameObject go, bool active)
 		{
 			foreach (Component c in go.components.ToArray())
@@ -288,16 +280,13 @@ namespace UnityEngine
 
 		internal static void Wake(MonoBehaviour mb)
 		{
-			if (!mb.awoken)
-			{
-				mb.awoken = true;
-				Call(mb, "Awake", null);
-			}
-			if (mb.enabled && !mb.destroyed && mb.gameObject.activeInHierarchy) Call(mb, "OnEnable", null);
+			if (mb.awoken) return;
+			mb.awoken = true;
+			Call(mb, "Awake", null);
 		}
 
 		/// <summary>A script method by name, public or not, with no parameter or one.</summary>
-		internal static MethodInfo FindMethod(Type type, string name)
+		private static MethodInfo FindMethod(Type type, string name)
 		{
 			if (methods.TryGetValue((type, name), out MethodInfo found)) return found;
 			for (Type t = type; t != null && found == null; t = t.BaseType)
@@ -320,29 +309,22 @@ namespace UnityEngine
 		{
 			MethodInfo m = FindMethod(mb.GetType(), name);
 			if (m == null) return false;
-			object result = Invoke(mb, m, m.GetParameters().Length == 1 ? new[] { value } : null);
-			if (result is IEnumerator routine && name != "Start") mb.StartCoroutine(routine);
-			return true;
-		}
-
-		private static object Invoke(MonoBehaviour mb, MethodInfo m, object[] args)
-		{
+			object[] args = m.GetParameters().Length == 1 ? new[] { value } : null;
 			try
 			{
-				if (args != null && args[0] == null && m.GetParameters()[0].ParameterType.IsValueType)
+				if (args != null && value == null && m.GetParameters()[0].ParameterType.IsValueType)
 					args[0] = Activator.CreateInstance(m.GetParameters()[0].ParameterType);
-				return m.Invoke(mb, args);
+				m.Invoke(mb, args);
 			}
 			catch (TargetInvocationException e)
 			{
 				Debug.LogException(e.InnerException);
-				return null;
 			}
 			catch (ArgumentException e)
 			{
 				Debug.LogError(mb.GetType().Name + "." + m.Name + " couldn't be called: " + e.Message);
-				return null;
 			}
+			return true;
 		}
 	}
 }

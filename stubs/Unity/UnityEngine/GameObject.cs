@@ -15,10 +15,6 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -37,7 +33,7 @@ namespace UnityEngine
 			get { return mActive && !destroyed && (mTransform.parent is null || mTransform.parent.gameObject.activeInHierarchy); }
 		}
 
-		/// <summary>Activating runs Awake (first time) and OnEnable; deactivating runs OnDisable and stops coroutines.</summary>
+		/// <summary>Activating runs Awake (first time); deactivating runs OnDisable and stops coroutines.</summary>
 		public void SetActive(bool value)
 		{
 			if (value == mActive) return;
@@ -59,40 +55,14 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in components)
-				if (type.IsInstanceOfType(c) && !c.destroyed) return c;
-			return null;
-		}
-
-		public T[] GetComponents<T>()
-		{
-			var list = new List<T>();
-			foreach (Component c in components)
-				if (c is T t && !c.destroyed) list.Add(t);
-			return list.ToArray();
-		}
-
+		/// <summary>The first on this object or, depth first, on an active child.</summary>
 		public T GetComponentInChildren<T>()
 		{
-			T[] all = GetComponentsInChildren<T>();
-			return all.Length > 0 ? all[0] : default(T);
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-		{
-			var list = new List<T>();
-			Collect(list, includeInactive);
-			return list.ToArray();
-		}
-
-		private void Collect<T>(List<T> list, bool includeInactive)
-		{
-			if (!includeInactive && !activeInHierarchy) return;
-			list.AddRange(GetComponents<T>());
-			for (int i = 0; i < mTransform.childCount; i++)
-				mTransform.GetChild(i).gameObject.Collect(list, includeInactive);
+			if (!activeInHierarchy) return default(T);
+			T found = GetComponent<T>();
+			for (int i = 0; i < mTransform.childCount && found == null; i++)
+				found = mTransform.GetChild(i).gameObject.GetComponentInChildren<T>();
+			return found;
 		}
 
 		public T AddComponent<T>() where T : Component
@@ -100,7 +70,7 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
-		/// <summary>On an active object the new script's Awake (and OnEnable) run at once.</summary>
+		/// <summary>On an active object the new script's Awake runs at once.</summary>
 		public Component AddComponent(Type type)
 		{
 			var c = (Component)Activator.CreateInstance(type, true);
@@ -108,16 +78,6 @@ namespace UnityEngine
 			components.Add(c);
 			if (c is MonoBehaviour mb && activeInHierarchy) Engine.Wake(mb);
 			return c;
-		}
-
-		public void SendMessage(string methodName)
-		{
-			SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
 		}
 
 		public void SendMessage(string methodName, SendMessageOptions options)
@@ -138,18 +98,11 @@ namespace UnityEngine
 				Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
 		}
 
-		/// <summary>First active object with that name; a path "a/b" goes down from a root.</summary>
+		/// <summary>The first active object with that name.</summary>
 		public static GameObject Find(string name)
 		{
-			string[] path = name.TrimStart('/').Split('/');
-			foreach (GameObject go in Engine.objects.ToArray())
-			{
-				if (go.name != path[0] || !go.activeInHierarchy) continue;
-				if (path.Length == 1) return go;
-				if (!(go.transform.parent is null)) continue;
-				Transform t = go.transform.Find(string.Join("/", path, 1, path.Length - 1));
-				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-			}
+			foreach (GameObject go in Engine.objects)
+				if (go.name == name && go.activeInHierarchy) return go;
 			return null;
 		}
 

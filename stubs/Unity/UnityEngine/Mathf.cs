@@ -30,7 +30,5 @@ namespace UnityEngine
 		{
 			return min + (float)rng.NextDouble() * (max - min);
 		}
-
-		public static float value { get { return (float)rng.NextDouble(); } }
 	}
 }

@@ -1,7 +1,6 @@
 // Stands in for the Unity engine: MonoBehaviour, the base of every script, with Invoke timers by method
-// name and coroutines (waiting on null, WaitForSeconds, WWW, another Coroutine or a nested IEnumerator).
+// name and coroutines (waiting a frame on null, or on WaitForSeconds or WWW).
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -38,20 +37,15 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
 				return null;
 			}
-			var co = new Coroutine { owner = this };
-			co.stack.Push(routine);
+			var co = new Coroutine { owner = this, routine = routine };
 			Engine.coroutines.Add(co);
 			co.Step();
 			return co;
 		}
 	}
 
-	public class YieldInstruction
-	{
-	}
-
 	/// <summary>Waits this many seconds of game time.</summary>
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float seconds;
 
@@ -61,11 +55,11 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>A running coroutine: a stack of IEnumerators (nested ones on top) and what it waits for.</summary>
-	public sealed class Coroutine : YieldInstruction
+	/// <summary>A running coroutine and what it waits for.</summary>
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal bool done;
 		private object waitFor;
 		private int waitFrame;
@@ -78,51 +72,36 @@ namespace UnityEngine
 			if (Time.frameCount <= waitFrame) return false;
 			if (waitFor is WaitForSeconds) return Time.time >= waitUntil;
 			if (waitFor is WWW www) return www.isDone;
-			if (waitFor is Coroutine co) return co.done;
 			return true;
 		}
 
 		internal void Stop()
 		{
 			done = true;
-			stack.Clear();
 			Engine.coroutines.Remove(this);
 		}
 
-		/// <summary>Runs until the next yield that waits.</summary>
+		/// <summary>Runs to the next yield.</summary>
 		internal void Step()
 		{
-			while (!done && stack.Count > 0)
+			bool more;
+			try
 			{
-				IEnumerator top = stack.Peek();
-				bool more;
-				try
-				{
-					more = top.MoveNext();
-				}
-				catch (System.Exception e)
-				{
-					Debug.LogException(e);
-					Stop();
-					return;
-				}
-				if (!more)
-				{
-					stack.Pop();
-					continue;
-				}
-				object current = top.Current;
-				if (current is IEnumerator nested)
-				{
-					stack.Push(nested);
-					continue;
-				}
-				waitFor = current;
-				waitFrame = Time.frameCount;
-				if (current is WaitForSeconds w) waitUntil = Time.time + w.seconds;
+				more = routine.MoveNext();
+			}
+			catch (System.Exception e)
+			{
+				Debug.LogException(e);
+				more = false;
+			}
+			if (!more)
+			{
+				Stop();
 				return;
 			}
-			Stop();
+			waitFor = routine.Current;
+			waitFrame = Time.frameCount;
+			if (waitFor is WaitForSeconds w) waitUntil = Time.time + w.seconds;
 		}
 	}
 }

@@ -19,11 +19,6 @@ namespace UnityEngine
 			set { mName = value; }
 		}
 
-		public override string ToString()
-		{
-			return name + " (" + GetType().Name + ")";
-		}
-
 		public override bool Equals(object other)
 		{
 			return ReferenceEquals(this, other) || (other is null && destroyed);
@@ -47,11 +42,6 @@ namespace UnityEngine
 			return !(a == b);
 		}
 
-		public static implicit operator bool(Object o)
-		{
-			return o != null;
-		}
-
 		public static Object Instantiate(Object original)
 		{
 			return Clone(original, null, null);
@@ -62,16 +52,16 @@ namespace UnityEngine
 			return Clone(original, position, rotation);
 		}
 
-		/// <summary>Destroyed at the end of the frame (or after t seconds): OnDestroy, then removed.</summary>
-		public static void Destroy(Object obj, float t = 0f)
+		/// <summary>Destroyed at the end of the frame: OnDestroy, then removed.</summary>
+		public static void Destroy(Object obj)
 		{
 			if (obj is null) return;
-			Engine.QueueDestroy(obj, t);
+			Engine.QueueDestroy(obj);
 		}
 
-		public static void DestroyObject(Object obj, float t = 0f)
+		public static void DestroyObject(Object obj)
 		{
-			Destroy(obj, t);
+			Destroy(obj);
 		}
 
 		public static void DontDestroyOnLoad(Object target)
@@ -124,8 +114,8 @@ namespace UnityEngine
 			return copy;
 		}
 
-		// Like Unity's serialisation: the engine's own components keep all their fields, the game's
-		// scripts their public ones; arrays and lists are copied.
+		// Like Unity's serialisation: the components of this library (engine, NGUI) keep all their fields,
+		// the game's scripts their public ones; arrays and lists are copied.
 		private static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
 		{
 			if (from is Behaviour b) ((Behaviour)to).enabledField = b.enabledField;
@@ -134,7 +124,6 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsNotSerialized) continue;
 					if (!engineType && !f.IsPublic) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}

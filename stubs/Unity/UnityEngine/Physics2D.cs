@@ -80,17 +80,15 @@ namespace UnityEngine
 	public class Collision2D
 	{
 		public GameObject gameObject;
-		public Collider2D collider;
 	}
 
 	public class Collider : Component
 	{
-		public bool isTrigger;
 	}
 
 	public static class Physics2D
 	{
-		public static Vector2 gravity = new Vector2(0f, -9.81f);
+		private static readonly Vector2 gravity = new Vector2(0f, -9.81f);
 
 		private const float Touch = 0.005f;
 		// Like Box2D, a body found deep inside a collider is moved out by at most this much a step.
@@ -220,15 +218,10 @@ namespace UnityEngine
 				}
 				else
 				{
-					Send(c.a.gameObject, "OnCollision" + phase + "2D", Describe(c.b));
-					Send(c.b.gameObject, "OnCollision" + phase + "2D", Describe(c.a));
+					Send(c.a.gameObject, "OnCollision" + phase + "2D", new Collision2D { gameObject = c.b.gameObject });
+					Send(c.b.gameObject, "OnCollision" + phase + "2D", new Collision2D { gameObject = c.a.gameObject });
 				}
 			}
-		}
-
-		private static Collision2D Describe(Collider2D other)
-		{
-			return new Collision2D { gameObject = other.gameObject, collider = other };
 		}
 
 		// Sent to every script of the object, enabled or not, as Unity does for physics messages.

@@ -88,13 +88,7 @@ namespace UnityEngine
 			if (DeleteFromAll(key)) Save();
 		}
 
-		public static void DeleteAll()
-		{
-			store = new Store();
-			Save();
-		}
-
-		public static void Save()
+		private static void Save()
 		{
 			string path = FilePath;
 			string dir = Path.GetDirectoryName(Path.GetFullPath(path));

@@ -39,28 +39,6 @@ namespace UnityEngine
 			return Euler(euler.x, euler.y, euler.z);
 		}
 
-		/// <summary>Each angle from 0 to 360, as Unity reads them.</summary>
-		public Vector3 eulerAngles
-		{
-			get
-			{
-				double sx = Math.Max(-1.0, Math.Min(1.0, 2.0 * (w * x - y * z)));
-				double ex = Math.Asin(sx);
-				double ey = Math.Atan2(2.0 * (w * y + x * z), 1.0 - 2.0 * (x * x + y * y));
-				double ez = Math.Atan2(2.0 * (w * z + x * y), 1.0 - 2.0 * (x * x + z * z));
-				return new Vector3(Deg360(ex), Deg360(ey), Deg360(ez));
-			}
-			set { this = Euler(value); }
-		}
-
-		private static float Deg360(double rad)
-		{
-			double d = rad * 180.0 / Math.PI % 360.0;
-			if (d < 0) d += 360.0;
-			if (d > 359.9999) d = 0;
-			return (float)d;
-		}
-
 		public void ToAngleAxis(out float angle, out Vector3 axis)
 		{
 			double cw = Math.Max(-1.0, Math.Min(1.0, w));
@@ -95,15 +73,5 @@ namespace UnityEngine
 		{
 			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
-
-		public static bool operator ==(Quaternion a, Quaternion b)
-		{
-			return Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w) > 0.999999f;
-		}
-
-		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
-		public override bool Equals(object other) { return other is Quaternion q && x == q.x && y == q.y && z == q.z && w == q.w; }
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
-		public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w); }
 	}
 }

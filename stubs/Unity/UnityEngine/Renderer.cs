@@ -1,5 +1,4 @@
-// Stands in for the Unity engine's rendering: Renderer, SpriteRenderer and Sprite keep their state; nothing
-// is drawn.
+// Stands in for the Unity engine's rendering: Renderer and SpriteRenderer keep their state; nothing is drawn.
 namespace UnityEngine
 {
 	public class Renderer : Component
@@ -9,11 +8,6 @@ namespace UnityEngine
 
 	public class SpriteRenderer : Renderer
 	{
-		public Sprite sprite;
 		public Color color = Color.white;
-	}
-
-	public class Sprite : Object
-	{
 	}
 }

@@ -1,13 +1,10 @@
 // Stands in for the Unity engine: Transform (position, rotation and scale, local and in the world, and
 // the parent/children hierarchy).
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum Space { World, Self }
-
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		private Transform mParent;
 		private readonly List<Transform> mChildren = new List<Transform>();
@@ -25,11 +22,6 @@ namespace UnityEngine
 		{
 			get { return mParent; }
 			set { SetParent(value, true); }
-		}
-
-		public void SetParent(Transform newParent)
-		{
-			SetParent(newParent, true);
 		}
 
 		public void SetParent(Transform newParent, bool worldPositionStays)
@@ -75,12 +67,6 @@ namespace UnityEngine
 			set { localRotation = mParent is null ? value : Quaternion.Inverse(mParent.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
-
 		public Vector3 lossyScale
 		{
 			get { return mParent is null ? localScale : Vector3.Scale(mParent.lossyScale, localScale); }
@@ -99,41 +85,16 @@ namespace UnityEngine
 			return new Vector3(Div(q.x, localScale.x), Div(q.y, localScale.y), Div(q.z, localScale.z));
 		}
 
-		public Vector3 TransformDirection(Vector3 d)
-		{
-			return rotation * d;
-		}
-
+		/// <summary>Moves along the object's own axes.</summary>
 		public void Translate(Vector3 translation)
 		{
-			Translate(translation, Space.Self);
+			position += rotation * translation;
 		}
 
-		public void Translate(float x, float y, float z)
-		{
-			Translate(new Vector3(x, y, z), Space.Self);
-		}
-
-		public void Translate(Vector3 translation, Space relativeTo)
-		{
-			position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
-		}
-
-		public void Rotate(Vector3 eulerAngles)
-		{
-			Rotate(eulerAngles, Space.Self);
-		}
-
+		/// <summary>Turns around the object's own axes.</summary>
 		public void Rotate(float x, float y, float z)
 		{
-			Rotate(new Vector3(x, y, z), Space.Self);
-		}
-
-		public void Rotate(Vector3 eulerAngles, Space relativeTo)
-		{
-			Quaternion q = Quaternion.Euler(eulerAngles);
-			if (relativeTo == Space.Self) localRotation = localRotation * q;
-			else rotation = q * rotation;
+			localRotation = localRotation * Quaternion.Euler(x, y, z);
 		}
 
 		public int childCount { get { return mChildren.Count; } }
@@ -143,29 +104,9 @@ namespace UnityEngine
 			return mChildren[index];
 		}
 
-		/// <summary>A direct child by name, or a path "a/b" of children.</summary>
-		public Transform Find(string name)
-		{
-			Transform t = this;
-			foreach (string part in name.Split('/'))
-			{
-				Transform next = null;
-				foreach (Transform c in t.mChildren)
-					if (c.gameObject.name == part) { next = c; break; }
-				if (next is null) return null;
-				t = next;
-			}
-			return t;
-		}
-
 		public Transform root
 		{
 			get { return mParent is null ? this : mParent.root; }
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return new List<Transform>(mChildren).GetEnumerator();
 		}
 	}
 }

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW : IDisposable
+	public class WWW
 	{
 		private static readonly HttpClient client = new HttpClient(new SocketsHttpHandler { UseProxy = false })
 		{
@@ -66,16 +66,11 @@ namespace UnityEngine
 
 		public bool isDone { get { lock (gate) return mDone; } }
 		public string error { get { lock (gate) return mError; } }
-		public byte[] bytes { get { lock (gate) return mBytes; } }
-		public string text { get { return Encoding.UTF8.GetString(bytes); } }
+		public string text { get { lock (gate) return Encoding.UTF8.GetString(mBytes); } }
 
 		public static string EscapeURL(string s)
 		{
 			return WebUtility.UrlEncode(s);
-		}
-
-		public void Dispose()
-		{
 		}
 	}
 }

@@ -34,13 +34,12 @@ public class iTween : MonoBehaviour
 		tween.mEnd = position;
 	}
 
-	/// <summary>Fades the alpha of the widgets and sprite renderers on the object (and its children unless "includechildren" is false) to "alpha" over "time".</summary>
+	/// <summary>Fades the alpha of the widgets and sprite renderers on the object and its children to "alpha" over "time".</summary>
 	public static void FadeTo(GameObject target, Hashtable args)
 	{
 		iTween tween = Launch(target, Kind.Fade, Number(args, "time", 1f));
 		tween.mAlpha = Number(args, "alpha", 0f);
-		bool children = !args.ContainsKey("includechildren") || (bool)args["includechildren"];
-		tween.Collect(target.transform, children);
+		tween.Collect(target.transform);
 	}
 
 	/// <summary>Shakes the object's world position by up to "x"/"y"/"z" units, less and less over "time", then puts it back.</summary>
@@ -64,7 +63,7 @@ public class iTween : MonoBehaviour
 		return args.ContainsKey(key) ? System.Convert.ToSingle(args[key]) : defaultValue;
 	}
 
-	void Collect(Transform t, bool children)
+	void Collect(Transform t)
 	{
 		UIWidget widget = t.GetComponent<UIWidget>();
 		if (widget != null)
@@ -78,9 +77,8 @@ public class iTween : MonoBehaviour
 			mAlphas.Add(sprite.color.a);
 			mSetAlphas.Add(a => sprite.color.a = a);
 		}
-		if (!children) return;
 		for (int i = 0; i < t.childCount; i++)
-			Collect(t.GetChild(i), true);
+			Collect(t.GetChild(i));
 	}
 
 	void Update()
