@@ -87,6 +87,15 @@ public class Host
 		case "resume":
 			Engine.Pause(false);
 			break;
+		case "key":
+			KeyCode key;
+			if (!Enum.TryParse(rest, true, out key))
+			{
+				output.WriteLine("unknown key: " + rest);
+				return true;
+			}
+			Engine.SetKeyDown(key);
+			break;
 		case "offline":
 			Engine.Online = false;
 			break;

@@ -130,7 +130,8 @@ public static class Scenes
 		TweenPosition expertSlide = Slide(expert.gameObject, 500f, 0f, true, 1f);
 
 		GameObject play = Button("Play", ui, "Play", 0f, -100f);
-		TweenPosition playSlide = Slide(play, 0f, -500f, true, 1f);
+		// BtnShowHide sets the slide's ends from where Play rests, so the tween must not move it first.
+		TweenPosition playSlide = Slide(play, 0f, 0f, true, 1f);
 		play.Add<startGame>();
 
 		GameObject shop = Button("Shop", ui, "Shop", -200f, -350f);
@@ -401,6 +402,7 @@ public static class Scenes
 		rateScript.btnClose = rateClose;
 		GameObject rateBtn = Button("ReviewMe", rate, "Review Me", 0f, -100f);
 		rateBtn.Add<Btn_rate>().g_star_yellow = stars;
+		rateBtn.Add<review>();
 
 		// The free-cherry window: a review, two shares and a video, each for cherries.
 		GameObject freeW = Obj("FreeCherryWindow", ui, 0f, 0f, false);
@@ -412,6 +414,7 @@ public static class Scenes
 		Btn_rate rateFreeScript = rateFree.Add<Btn_rate>();
 		rateFreeScript.bInFreeCherries = true;
 		rateFreeScript.g_star_yellow = stars;
+		rateFree.Add<review>();
 		Label("ReviewCherryCount", rateFree, "", 120f, 0f).gameObject.Add<LbNumCherForRate>();
 		GameObject fb = Button("Facebook", freeW, "Facebook", 0f, 0f);
 		fb.Add<DisableAllButtons>();
@@ -720,7 +723,9 @@ public static class Scenes
 
 		GameObject review = Button("Review", store, "Review", 0f, 300f);
 		review.Add<ShopClickBtn>().nKind = 0;
-		Slide(review, -700f, 0f);
+		review.Add<review>();
+		// Laid out where they stand without the Review button: it off screen, the packs one row up.
+		review.transform.localPosition = Slide(review, -700f, 0f).from;
 		UILabel rateNumber = Label("ReviewCherries", review, "", 150f, 0f);
 		UILabel reviewTitle = Label("ReviewTitle", review, "Review Me", 0f, 40f);
 		GameObject[] packs = new GameObject[4];
@@ -733,7 +738,7 @@ public static class Scenes
 			packs[i] = Button("Pack" + (i + 1), store, null, 0f, 150f - 150f * i);
 			packs[i].Add<ShopClickBtn>().nKind = i + 1;
 			if (i < 3)
-				Slide(packs[i], 0f, 150f);
+				packs[i].transform.localPosition = Slide(packs[i], 0f, 150f).from;
 			UILabel amount = Label("Pack" + (i + 1) + "Cherries", packs[i], "", -150f, 0f);
 			if (i == 0) amount.gameObject.Add<PurchaseLabel1>();
 			if (i == 1) amount.gameObject.Add<PurchaseLabel2>();
@@ -855,7 +860,7 @@ public static class Scenes
 		GameObject settingForm = Obj("SettingForm", ui, 0f, -2730f);
 		Label("SettingTitle", settingForm, "Settings", 0f, 300f);
 		SettingOK setting = Button("SettingOK", settingForm, "OK", 0f, -200f).Add<SettingOK>();
-		setting.username = Label("SettingUsername", settingForm, GAME_UserInfos.Username, 0f, 230f);
+		setting.username = Label("SettingUsername", settingForm, "Username", 0f, 230f);
 		setting.curPasswordInput = Input("CurrentPassword", settingForm, 0f, 150f);
 		setting.newPasswordInput = Input("NewPassword", settingForm, 0f, 80f);
 		setting.retypeInput = Input("SettingRetype", settingForm, 0f, 10f);

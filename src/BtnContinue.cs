@@ -14,8 +14,8 @@ public class BtnContinue : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// bOneClick blocks repeated taps. It is set before the cherry check and cleared here only on
-	/// the not-enough path.
+	/// bOneClick blocks repeated taps. It is set before the cherry check and cleared here when
+	/// nothing starts: not enough cherries, or Cash mode offline.
 	/// </summary>
 	void OnClick()
 	{
@@ -66,6 +66,7 @@ public class BtnContinue : MonoBehaviour
 					{
 						return;
 					});	
+					GAME_Status.bOneClick=false;
 				}
 			}
 		}		

@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Admin screen that loads competition settings, allowed versions and both leaderboards on start,
-/// lets them be edited in OnGUI, and saves the settings when the button is pressed.
+/// lets them be edited in OnGUI, and saves the settings, or the versions, when their button is
+/// pressed.
 /// </summary>
 public class CreateNewCpt : MonoBehaviour
 {
@@ -162,6 +163,22 @@ public class CreateNewCpt : MonoBehaviour
 		if (GUI.Button(new Rect(300f, 250f, 100f, 50f), strButton))
 		{
 			StartCoroutine(GAME_Services.SaveCptInfosForMan(addCptNumPlayer, addStaticNumPlayer, cptCashHard, cptCashEasy, cptEndTime, subServerUrl));
+		}
+		GUI.Label(new Rect(550f, 10f, 100f, 20f), "iOS:");
+		iosVersion = Convert.ToInt32(GUI.TextField(new Rect(650f, 10f, 100f, 30f), iosVersion.ToString(), 25));
+		GUI.Label(new Rect(550f, 50f, 100f, 20f), "Google:");
+		googleVersion = Convert.ToInt32(GUI.TextField(new Rect(650f, 50f, 100f, 30f), googleVersion.ToString(), 25));
+		GUI.Label(new Rect(550f, 90f, 100f, 20f), "Amazon:");
+		amazoneVersion = Convert.ToInt32(GUI.TextField(new Rect(650f, 90f, 100f, 30f), amazoneVersion.ToString(), 25));
+		GUI.Label(new Rect(550f, 130f, 100f, 20f), "Mobango:");
+		mobangoVersion = Convert.ToInt32(GUI.TextField(new Rect(650f, 130f, 100f, 30f), mobangoVersion.ToString(), 25));
+		GUI.Label(new Rect(550f, 170f, 100f, 20f), "Yandex:");
+		yandexVersion = Convert.ToInt32(GUI.TextField(new Rect(650f, 170f, 100f, 30f), yandexVersion.ToString(), 25));
+		GUI.Label(new Rect(550f, 210f, 100f, 20f), "Opera:");
+		operaVersion = Convert.ToInt32(GUI.TextField(new Rect(650f, 210f, 100f, 30f), operaVersion.ToString(), 25));
+		if (GUI.Button(new Rect(650f, 250f, 100f, 50f), "Upgrade Versions"))
+		{
+			StartCoroutine(GAME_Services.UpgradeVersions(iosVersion, googleVersion, amazoneVersion, mobangoVersion, operaVersion, yandexVersion));
 		}
 		// Top of the easy board; the hard board sits 260 below, its 250 height plus a 10 gap.
 		int num = 320;

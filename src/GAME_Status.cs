@@ -76,12 +76,12 @@ public class GAME_Status
 	#endregion
 
 	/// <summary>
-	/// The last run ended in a death: the next `main` opens on the game over.
+	/// The last run of the current play mode ended in a death: the next `main` opens on the game over.
 	/// </summary>
 	public static bool IsDeath
 	{
-		get { return PlayerPrefs.GetInt("IsDeath", 0) == 1; }
-		set { PlayerPrefs.SetInt("IsDeath", value ? 1 : 0); }
+		get { return PlayerPrefs.GetInt("IsDeath" + GAME_UserInfos.playmode, 0) == 1; }
+		set { PlayerPrefs.SetInt("IsDeath" + GAME_UserInfos.playmode, value ? 1 : 0); }
 	}
 
 	/// <summary>

@@ -939,6 +939,12 @@ public class GameManger : MonoBehaviour {
 
     public void ShowLengthText()
     {
+        // Time ran out just after a landing: the run ends instead of a new stick.
+        if (bFinishedTime)
+        {
+            GameOver();
+            return;
+        }
         // Playing state plus status 1 makes the next press start a new stick.
         bGamePlaying = 0;
         bStatusIncreaseBridge = 1;
@@ -1044,7 +1050,7 @@ public class GameManger : MonoBehaviour {
             GAME_UserInfos.NumSecondsPlayed += Time.deltaTime;
         // The hard-mode clock runs only while playing. At the limit it is clamped and the run
         // ends, unless the stick has already dropped; then MoveEnd ends it after scoring the
-        // landing.
+        // landing, or ShowLengthText when the landing came first.
         if (GAME_UserInfos.playmode == GAME_Status.HardMode && bGamePlaying == 0 && !bFinishedTime)
         {
             if (GAME_Status.secondsForHard >= GAME_UserInfos.NumSecondsForCompetition)
@@ -2181,8 +2187,10 @@ public class GameManger : MonoBehaviour {
             }
             if (GAME_UserInfos.bTrainMode == 1 && nAddCherryWhenTrain > 0)
             {
-                // Cherries earned during training are taken back.
+                // Cherries earned during training are taken back, once.
                 GAME_UserInfos.NumberCherries -= nAddCherryWhenTrain;
+                nAddCherryWhenTrain = 0;
+                this.cherryNumber.text = GAME_UserInfos.NumberCherries.ToString();
             }
         }
         bStatusIncreaseBridge = 0;

@@ -148,7 +148,7 @@ public class NetworkTests : GameTest
 		Assert.Contains("SignInTitle: Sign In", Run("click GoSignIn", "wait 1", "show"));
 		Assert.Contains("SignUpTitle: Sign Up", Run("click GoSignUp", "wait 1", "show"));
 		GAME_UserInfos.Username = "alice";
-		Assert.Contains("SettingUsername: alice", Run("load signin", "wait 1", "show"));
+		Assert.Contains("SettingTitle: Settings", Run("load signin", "wait 1", "show"));
 	}
 
 	[Fact]

@@ -1,6 +1,7 @@
 // Stand-in for the mobile ad network's SDK (banners and interstitials): nothing is fetched or drawn;
-// it records what the game asked it to show.
+// it records what the game asked it to show and tells the host.
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace AdNetwork
 {
@@ -12,16 +13,18 @@ namespace AdNetwork
 		public static void ShowBanner()
 		{
 			Shown.Add("banner");
+			Engine.Tell("banner shown");
 		}
 
-		/// <summary>No banner is drawn, so there is nothing to take away.</summary>
 		public static void HideBanner()
 		{
+			Engine.Tell("banner hidden");
 		}
 
 		public static void ShowInterstitial()
 		{
 			Shown.Add("interstitial");
+			Engine.Tell("interstitial shown");
 		}
 	}
 }

@@ -1,5 +1,6 @@
 // Stands in for the Unity Ads service (UnityEngine.Advertisements): no ad is fetched or shown; once
-// initialised every zone is ready and a video shown is reported watched to the end.
+// initialised every zone is ready while the device is online, and a video shown is reported watched
+// to the end.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -26,7 +27,7 @@ namespace UnityEngine.Advertisements
 
 		public static bool isReady(string zoneId = null)
 		{
-			return initialized;
+			return initialized && Application.internetReachability != NetworkReachability.NotReachable;
 		}
 
 		public static void Show(string zoneId = null, ShowOptions options = null)

@@ -29,7 +29,7 @@ namespace UnityEngine
 		private static readonly HashSet<KeyCode> keysNext = new HashSet<KeyCode>();
 		private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-		/// <summary>The host prints these: "load SCENE", "open URL", "quit", "screenshot FILE".</summary>
+		/// <summary>The host prints these: "load SCENE", "open URL", "quit", "screenshot FILE", the ads.</summary>
 		public static Action<string> Notify;
 
 		public static bool Online { get; set; } = true;
