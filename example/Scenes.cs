@@ -75,16 +75,17 @@ public static class Scenes
 		return go.Add<Bridge>();
 	}
 
+	/// <summary>The character, its position at its feet.</summary>
 	static CharacterController Character(string name, float x, float y)
 	{
 		GameObject go = Obj(name, null, x, y);
 		go.tag = Tagss.CHARACTER;
 		go.Add<AudioSource>();
-		Box(go, -0.15f, -1.5f, 0.15f, 1.5f);
+		Box(go, -0.15f, 0f, 0.15f, 3f);
 		go.Add<Rigidbody2D>().gravityScale = 3f;
 		GameObject catcher = Obj("CherryCatcher", go);
 		catcher.tag = Tagss.CHARACTERFORCHERRY;
-		Box(catcher, -1.2f, -1.5f, 1.2f, 1.7f, true);
+		Box(catcher, -1.2f, 0f, 1.2f, 3.2f, true);
 		return go.Add<CharacterController>();
 	}
 
@@ -113,8 +114,8 @@ public static class Scenes
 		Ground(Obj("HomeGround2", null, 10f, -10f), 6f);
 		Bridge bridge = Stick(Obj("HomeStick", null, -8f, -10f), 14f);
 		bridge.SetAngle(90f);
-		CharacterController white = Character("Character", -10.7f, -8.5f);
-		CharacterController black = Character("BlackCharacter", -10.7f, -8.5f);
+		CharacterController white = Character("Character", -10.7f, -10f);
+		CharacterController black = Character("BlackCharacter", -10.7f, -10f);
 		GameObject cherry = Cherry(Obj("HomeCherry", null, 1f, -9f));
 
 		GameObject all = Obj("AllObjects", ui, 0f, 0f);
@@ -269,8 +270,8 @@ public static class Scenes
 		GameObject rightGround = Ground(Obj("RightGround", null, 7f, -10f), 5f);
 		GameObject water = Obj("Water", null, 0f, -30f);
 		WaterAnimation waterAnim = water.Add<WaterAnimation>();
-		CharacterController black = Character("Character", -14.7f, -8.5f);
-		CharacterController white = Character("WhiteCharacter", -14.7f, -8.5f);
+		CharacterController black = Character("Character", -14.7f, -10f);
+		CharacterController white = Character("WhiteCharacter", -14.7f, -10f);
 
 		GameObject target = Obj("StickTarget", null, 0f, 0f, false);
 		target.Add<SpriteRenderer>();

@@ -51,17 +51,13 @@ public class CharacterController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A hop straight up; gravity brings it down and the landing makes it idle again. At the end of
-	/// the stick the pivot stands on the stick's line, so the hop starts fDiffByGravity higher, with
-	/// the feet on that line.
+	/// A hop straight up; gravity brings it down and the landing makes it idle again. A hop already
+	/// under way is not started again.
 	/// </summary>
 	public void JumpAction(){
+		if (nAction == CharacterAction.JUMP) return;
 		Rigidbody2D body = GetComponent<Rigidbody2D>();
 		bWalkOnGround = nAction == CharacterAction.WALK && body != null && body.isKinematic;
-		if (bWalkOnGround)
-		{
-			transform.position = transform.position + new Vector3(0.0f, GAME_Status.fDiffByGravity, 0.0f);
-		}
 		nAction = CharacterAction.JUMP;
 		if (body != null)
 		{

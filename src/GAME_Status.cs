@@ -18,8 +18,8 @@ public class GAME_Status
 	/// <summary>Shown length (m) of a DefaultStickLength stick; also the owned stick length at first.</summary>
 	public const float DefaultShowLength = 10.0f;
 
-	/// <summary>How high above a ground's top the character's position is while it rests on it.</summary>
-	public const float fDiffByGravity = 1.5f;
+	/// <summary>How high above a ground's top the character's position (its feet) is while it rests on it.</summary>
+	public const float fDiffByGravity = 0.0f;
 	/// <summary>Below any angle GetBridgeAngle can find: no ground was reached.</summary>
 	public const float fInitAngle = -1000.0f;
 

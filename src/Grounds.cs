@@ -67,19 +67,33 @@ public class Grounds : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The character landing here tells the manager which slot it fell on.
+	/// The character landing here tells the manager which slot it fell on. Only standing counts: a
+	/// touch of the side face while it falls past is no landing.
 	/// </summary>
 	void OnCollisionEnter2D(Collision2D coll) {
-		if (coll.gameObject.tag != Tagss.CHARACTER) return;
-		bCharacterStay = true;
-		if (GameManger.manager != null && nIndex >= 0)
-		{
-			GameManger.manager.nFalledGround = nIndex;
-		}
+		bCharacterStay = false;
+		OnCollisionStay2D(coll);
 	}
 
 	void OnCollisionStay2D(Collision2D coll) {
-		if (coll.gameObject.tag == Tagss.CHARACTER) bCharacterStay = true;
+		if (coll.gameObject.tag != Tagss.CHARACTER) return;
+		bool bStand = IsStanding(coll.gameObject);
+		if (bStand && !bCharacterStay && GameManger.manager != null && nIndex >= 0)
+		{
+			GameManger.manager.nFalledGround = nIndex;
+		}
+		bCharacterStay = bStand;
+	}
+
+	/// <summary>
+	/// The character's box is over this ground and its feet are at the ground's top.
+	/// </summary>
+	bool IsStanding(GameObject character){
+		BoxCollider2D box = character.GetComponent<BoxCollider2D>();
+		float fLeft = character.transform.position.x + box.offset.x - box.size.x / 2.0f;
+		float fFeet = character.transform.position.y + box.offset.y - box.size.y / 2.0f;
+		return fLeft + box.size.x > transform.position.x - transform.localScale.x && fLeft < transform.position.x
+			&& Mathf.Abs(fFeet - transform.position.y) < 0.1f;
 	}
 
 	void OnCollisionExit2D(Collision2D coll) {

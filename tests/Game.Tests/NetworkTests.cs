@@ -54,6 +54,7 @@ public class NetworkTests : GameTest
 		string screen = Run("wait 3", "show");
 		Assert.Contains("Title: STICK", screen);
 		Assert.Contains("Play: Play", screen);
+		Assert.InRange(Host.Find("Play").transform.localPosition.y, -100f, -85f);
 		GAME_Services services = GAME_Services.instance;
 		Assert.Contains("load SelectMode", Run("click Play", "wait 2"));
 		Assert.Same(services, GAME_Services.instance);
@@ -159,7 +160,9 @@ public class NetworkTests : GameTest
 		Get("PostNewScore?userID=1&newScore=5&BestAlso=1&PlayMode=true");
 		Get("PostNewScore?userID=2&newScore=7&BestAlso=1&PlayMode=true");
 		Get("PostNewScore?userID=1&newScore=4&BestAlso=1&PlayMode=false");
+		Get("UpgradeVersions?ios=2");
 		string screen = Run("load admin", "wait 1", "show");
+		Assert.Contains("#13 TextField: 2", screen);
 		Assert.Contains("#0 TextArea: Cherry mode competition", screen);
 		Assert.Contains("#1 TextArea: Cash mode competition", screen);
 		Assert.Contains("TextArea: 1\tcarl\t7\t\t / 2\tbob\t5", screen);
@@ -168,6 +171,8 @@ public class NetworkTests : GameTest
 		string saved = Get("GetCptInfosForMan");
 		Assert.Contains("\"cptEasyDescription\":\"Big prize\"", saved);
 		Assert.Contains("\"addNumCpt\":30", saved);
+		Run("type #15 5", "click Upgrade Versions", "wait 1");
+		Assert.Contains("\"ios\":2,\"google\":5", Get("GetAllowVersions"));
 	}
 
 	[Fact]

@@ -40,12 +40,30 @@ public class RoundTests : GameTest
 		Run("release", "wait 5");
 	}
 
+	/// <summary>A death in Cherry mode, then training, paid from 10 cherries.</summary>
+	void StartTraining()
+	{
+		GAME_UserInfos.NumberCherries = 10;
+		host.Start();
+		ToMain();
+		Run("press", "release", "wait 6", "click Train", "wait 4");
+		Assert.Equal(1, GAME_UserInfos.bTrainMode);
+		Assert.Equal(7, GAME_UserInfos.NumberCherries);
+	}
+
+	/// <summary>Lands on the training course's targets while go holds.</summary>
+	void Train(System.Func<bool> go)
+	{
+		for (int i = 0; i < 25 && go(); i++)
+			Stick(Ahead()[0].GetComponent<Grounds>().fTargetH * 2f);
+	}
+
 	/// <summary>A saved Cherry-mode run on flat grounds with right edges at xs (the first the start
 	/// ground); with fruit, a cherry waits above the second.</summary>
 	static void SaveLayout(bool fruit, params float[] xs)
 	{
 		TotalInfo t = new TotalInfo { nFirst = 1, bInfos = new List<BlockInfo>(), cInfos = new List<CherryInfo>(), iGforLC = -1,
-			beforeBridge = new BridgeInfo { posX = -100f, posY = -100f }, characterPosX = -14.7f, characterPosY = -8.5f, fOriginalCharacterX = -14.7f };
+			beforeBridge = new BridgeInfo { posX = -100f, posY = -100f }, characterPosX = -14.7f, characterPosY = -10f, fOriginalCharacterX = -14.7f };
 		for (int i = 0; i < xs.Length; i++)
 			t.bInfos.Add(new BlockInfo { x = xs[i], y = -10f, nWidth = i == 0 ? 8f : 4f, bCherry = fruit && i == 1 });
 		if (fruit)
@@ -75,17 +93,33 @@ public class RoundTests : GameTest
 		host.Start();
 		ToMain();
 		Assert.Contains("Mode: C H E R R Y", Show());
+		Assert.Contains("quit", Run("key Escape"));
 		GameObject next = Ahead()[1];
 		Stick(Reach(1));
 		Assert.Contains("Score: 1", Show());
 		Assert.InRange(Character().position.x, next.transform.position.x - next.transform.localScale.x, next.transform.position.x);
-		Assert.InRange(Character().position.y - next.transform.position.y, 1.4f, 1.6f);
+		Assert.InRange(Character().position.y - next.transform.position.y, -0.05f, 0.05f);
 		Run("press", "release", "wait 6");
 		Assert.True(Character().position.y < -30f);
 		string over = Show();
 		Assert.Contains("GameOverTitle: GAME OVER", over);
 		Assert.Contains("BestScore: 1", over);
 		Assert.Contains("Best Score: 0", Run("click Home", "wait 3", "click Play", "wait 2", "click PlayCash", "wait 3", "show"));
+	}
+
+	[Fact]
+	public void GroundIsStoodOnFromAboveNotTouchedOnItsSide()
+	{
+		host.Start();
+		ToMain();
+		Assert.True(Ahead()[0].GetComponent<Grounds>().CharacterStayNow());
+		Grounds next = Ahead()[1].GetComponent<Grounds>();
+		Transform face = next.transform;
+		// Its box against the ground's left face, its feet below the top, above the front collider.
+		Character().position = new Vector3(face.position.x - face.localScale.x - 0.15f, face.position.y - 0.6f, Character().position.z);
+		host.Wait(Host.FrameSeconds);
+		Assert.False(next.CharacterStayNow());
+		Assert.NotEqual(next.GetIndex(), GameManger.manager.nFalledGround);
 	}
 
 	[Fact]
@@ -106,23 +140,26 @@ public class RoundTests : GameTest
 	[Fact]
 	public void TrainingPlaysTheCourseWithItsTargets()
 	{
-		GAME_UserInfos.NumberCherries = 10;
-		host.Start();
-		ToMain();
-		Run("press", "release", "wait 6", "click Train", "wait 4");
-		Assert.Equal(1, GAME_UserInfos.bTrainMode);
-		Assert.Equal(7, GAME_UserInfos.NumberCherries);
+		StartTraining();
 		Assert.NotNull(Host.Find("StickTarget"));
 		bool marker = false;
-		for (int i = 0; i < 25 && GAME_UserInfos.bTrainMode == 1; i++)
-		{
-			Stick(Ahead()[0].GetComponent<Grounds>().fTargetH * 2f);
-			marker |= Host.Find("G_Target") != null;
-		}
+		Train(() => (marker |= Host.Find("G_Target") != null) | GAME_UserInfos.bTrainMode == 1);
 		Assert.True(marker);
 		Assert.Equal(0, GAME_UserInfos.bTrainMode);
 		Assert.Equal(11, GAME_UserInfos.NumberCherries);
 		Assert.Contains("CongratulationsText: Training complete!", Show());
+	}
+
+	[Fact]
+	public void TrainingCherriesAreTakenBackOnceAtTheGameOver()
+	{
+		StartTraining();
+		Train(() => GAME_UserInfos.NumberCherries == 7);
+		Assert.Equal(8, GAME_UserInfos.NumberCherries);
+		Assert.Contains("Cherries: 7", Run("press", "release", "wait 6", "show"));
+		Assert.Equal(7, GAME_UserInfos.NumberCherries);
+		Assert.Contains("Cherries: 2", Run("click Continue", "wait 3", "press", "release", "wait 6", "show"));
+		Assert.Equal(2, GAME_UserInfos.NumberCherries);
 	}
 
 	[Fact]
@@ -140,6 +177,23 @@ public class RoundTests : GameTest
 		Assert.Contains("Minutes: 00", end);
 		Assert.Contains("Seconds: 00", end);
 		Assert.Contains("Hundredths: 00", end);
+		Assert.Contains("GameOverTitle: GAME OVER", end);
+	}
+
+	[Fact]
+	public void CashModeTimeUpJustAfterALandingEndsTheRun()
+	{
+		host.Start();
+		ToMain("PlayCash");
+		Run("press");
+		host.Wait(Reach(1) / 15f - 2f / 30f);
+		Run("release");
+		for (int i = 0; i < 150 && GAME_Status.ReadInfos() == null; i++)
+			host.Wait(Host.FrameSeconds);
+		GAME_Status.secondsForHard = GAME_UserInfos.NumSecondsForCompetition - 0.05f;
+		string end = Run("wait 3", "click No", "wait 3", "show");
+		Assert.Contains("Score: 1", end);
+		Assert.Contains("Seconds: 00", end);
 		Assert.Contains("GameOverTitle: GAME OVER", end);
 	}
 

@@ -47,13 +47,17 @@ public class WindowTests : GameTest
 	public void J4_ModeChoiceShowsTheCompetitionAndPlaysCash()
 	{
 		GAME_UserInfos.CompetitionNumber = 2;
+		// The last Cherry run ended in a death: Cash still opens on a new run.
+		GAME_Status.IsDeath = true;
 		host.Start();
 		string screen = Run("wait 2", "click Play", "wait 2", "show");
 		Assert.Equal("2nd Competition", Line(screen, "CherryCompetition"));
 		Assert.Equal("2nd Competition", Line(screen, "CashCompetition"));
 		Assert.Contains("load main", Run("click PlayCash", "wait 2"));
 		Assert.Equal(GAME_Status.HardMode, GAME_UserInfos.playmode);
-		Assert.Equal("C A S H", Line(Show(), "Mode"));
+		screen = Show();
+		Assert.Equal("C A S H", Line(screen, "Mode"));
+		Assert.Null(Line(screen, "GameOverTitle"));
 	}
 
 	[Fact]
@@ -94,6 +98,18 @@ public class WindowTests : GameTest
 	}
 
 	[Fact]
+	public void Continue_CashModeOfflineLeavesTheGameOverButtonsWorking()
+	{
+		GAME_UserInfos.NumberCherries = 3;
+		GAME_UserInfos.playmode = GAME_Status.HardMode;
+		OpenMain();
+		Die();
+		Assert.Equal("An internet connection is required", Line(Run("offline", "wait 6", "click Continue", "wait 1", "show"), "DialogMessage"));
+		Assert.Equal(3, GAME_UserInfos.NumberCherries);
+		Assert.Contains("load first", Run("click OK", "online", "click Home", "wait 2"));
+	}
+
+	[Fact]
 	public void J13_FreeCherryWindowShareAndVideoGrantCherries()
 	{
 		int posts = SocialService.Posts.Count;
@@ -108,7 +124,9 @@ public class WindowTests : GameTest
 		Assert.Equal("You can post again after 24 hours.", Line(screen, "DialogMessage"));
 		Assert.Equal(posts + 1, SocialService.Posts.Count);
 		Assert.Equal(1, GAME_UserInfos.NumPosted);
-		Run("click OK", "click Video", "wait 2");
+		Run("click OK", "offline", "click Video", "wait 2");
+		Assert.Equal(5, GAME_UserInfos.NumberCherries);
+		Run("online", "click Video", "wait 2");
 		Assert.Equal(10, GAME_UserInfos.NumberCherries);
 
 		Assert.Equal("Home", Line(Run("click CloseFreeCherries", "wait 1", "show"), "Home"));
@@ -129,7 +147,8 @@ public class WindowTests : GameTest
 
 		screen = Run("offline", "wait 5.2", "click ReviewMe", "show");
 		Assert.Equal("An internet connection is required", Line(screen, "DialogMessage"));
-		Run("click OK", "online", "wait 3.2", "click ReviewMe", "pause");
+		Assert.DoesNotContain("open ", screen);
+		Assert.Contains("open " + GAME_Status.urlStore, Run("click OK", "online", "wait 3.2", "click ReviewMe", "pause"));
 		GAME_UserInfos.LeftAppTime = DateTime.Now.AddSeconds(-11);
 		Run("resume");
 		Assert.Equal(10, GAME_UserInfos.NumberCherries);
@@ -142,7 +161,8 @@ public class WindowTests : GameTest
 	{
 		GAME_UserInfos.NumberCherries = 350;
 		Assert.Equal("10m", Line(OpenShop(), "StickLength"));
-		string screen = Run("click Stick1", "click Stick10", "click WhiteCharacter", "click RemoveAds", "wait 15", "show");
+		Assert.Contains("banner hidden", Run("click Stick1", "click Stick10", "click WhiteCharacter", "click RemoveAds"));
+		string screen = Run("wait 15", "show");
 		Assert.Equal(5, GAME_UserInfos.NumberCherries);
 		Assert.Equal(21, GAME_UserInfos.StickLength);
 		Assert.Equal(1, GAME_UserInfos.WhiteCharacter);
@@ -191,19 +211,25 @@ public class WindowTests : GameTest
 	}
 
 	[Fact]
-	public void Shop_UnpaidPacksCreditNothingAndTheReviewRewardsOnceAfterFifteenSeconds()
+	public void Shop_UnpaidPacksCreditNothingAndTheReviewShowsToASignedInPlayerAndRewardsOnce()
 	{
 		OpenShop();
+		Assert.Null(Line(Run("click Go", "wait 2", "show"), "Review"));
 		Run("click Pack1", "click Pack2", "click Pack3", "click Pack4", "wait 2");
 		Assert.Equal(0, GAME_UserInfos.NumberCherries);
 
+		GAME_UserInfos.UserID = 1;
+		GAME_UserInfos.bMustDo = 1;
+		GAME_Status.goShop = true;
+		Assert.Equal("Review", Line(Run("load shop", "wait 4", "show"), "Review"));
 		Run("click Review", "pause", "resume", "wait 2");
 		Assert.Equal(0, GAME_UserInfos.NumberCherries);
-		Run("click Review", "pause");
+		Assert.Contains("open " + GAME_Status.urlStore, Run("click Review", "pause"));
 		typeof(ShopMananger).GetField("leftAppTime", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ShopMananger.manager, DateTime.Now.AddSeconds(-16));
 		Run("resume", "pause", "resume", "wait 2");
 		Assert.Equal(10, GAME_UserInfos.NumberCherries);
 		Assert.Equal(1, GAME_UserInfos.AlreadyReviewed);
+		Assert.Null(Line(Run("load shop", "wait 4", "show"), "Review"));
 	}
 
 	[Fact]
@@ -215,7 +241,7 @@ public class WindowTests : GameTest
 		Die();
 		Assert.Equal(1, GAME_UserInfos.NumShownItAd);
 		Run("click Restart", "wait 2", "wait 2");
-		Die();
+		Assert.Contains("interstitial shown", Die());
 		Assert.Equal(2, GAME_UserInfos.NumShownItAd);
 		Assert.Equal("interstitial", AdService.Shown[AdService.Shown.Count - 1]);
 		Assert.Equal(Descripts.Str_RemoveAds, DialogManager.Instance.lblMessage.text);
