@@ -143,7 +143,11 @@ public class RoundTests : GameTest
 		StartTraining();
 		Assert.NotNull(Host.Find("StickTarget"));
 		bool marker = false;
-		Train(() => (marker |= Host.Find("G_Target") != null) | GAME_UserInfos.bTrainMode == 1);
+		Train(() =>
+		{
+			marker |= Host.Find("G_Target") != null;
+			return GAME_UserInfos.bTrainMode == 1;
+		});
 		Assert.True(marker);
 		Assert.Equal(0, GAME_UserInfos.bTrainMode);
 		Assert.Equal(11, GAME_UserInfos.NumberCherries);
