@@ -151,10 +151,14 @@ public class CreateNewCpt : MonoBehaviour
 	{
 		cptCashEasy = GUI.TextArea(new Rect(70f, 10f, 200f, 100f), cptCashEasy, 200);
 		cptCashHard = GUI.TextArea(new Rect(330f, 10f, 200f, 100f), cptCashHard, 200);
-		addCptNumPlayer = Convert.ToInt32(GUI.TextField(new Rect(90f, 150f, 200f, 30f), addCptNumPlayer.ToString(), 25));
-		addStaticNumPlayer = Convert.ToInt32(GUI.TextField(new Rect(90f, 200f, 200f, 30f), addStaticNumPlayer.ToString(), 25));
-		cptEndTime = Convert.ToDateTime(GUI.TextField(new Rect(90f, 250f, 200f, 30f), cptEndTime.ToString(), 25));
-		subServerUrl = GUI.TextField(new Rect(90f, 280f, 200f, 30f), subServerUrl, 25);
+		addCptNumPlayer = ToInt(GUI.TextField(new Rect(90f, 150f, 200f, 30f), addCptNumPlayer.ToString(), 25), addCptNumPlayer);
+		addStaticNumPlayer = ToInt(GUI.TextField(new Rect(90f, 200f, 200f, 30f), addStaticNumPlayer.ToString(), 25), addStaticNumPlayer);
+		DateTime endTime;
+		if (DateTime.TryParse(GUI.TextField(new Rect(90f, 250f, 200f, 30f), cptEndTime.ToString(), 25), out endTime))
+		{
+			cptEndTime = endTime;
+		}
+		subServerUrl = GUI.TextField(new Rect(90f, 280f, 200f, 30f), subServerUrl);
 		GUI.Label(new Rect(10f, 10f, 100f, 20f), "EasyCash:");
 		GUI.Label(new Rect(10f, 150f, 100f, 40f), "Competition\nAdd Players:");
 		GUI.Label(new Rect(10f, 200f, 100f, 40f), "Static\nAdd Players:");
@@ -165,17 +169,17 @@ public class CreateNewCpt : MonoBehaviour
 			StartCoroutine(GAME_Services.SaveCptInfosForMan(addCptNumPlayer, addStaticNumPlayer, cptCashHard, cptCashEasy, cptEndTime, subServerUrl));
 		}
 		GUI.Label(new Rect(550f, 10f, 100f, 20f), "iOS:");
-		iosVersion = Convert.ToInt32(GUI.TextField(new Rect(650f, 10f, 100f, 30f), iosVersion.ToString(), 25));
+		iosVersion = ToInt(GUI.TextField(new Rect(650f, 10f, 100f, 30f), iosVersion.ToString(), 25), iosVersion);
 		GUI.Label(new Rect(550f, 50f, 100f, 20f), "Google:");
-		googleVersion = Convert.ToInt32(GUI.TextField(new Rect(650f, 50f, 100f, 30f), googleVersion.ToString(), 25));
+		googleVersion = ToInt(GUI.TextField(new Rect(650f, 50f, 100f, 30f), googleVersion.ToString(), 25), googleVersion);
 		GUI.Label(new Rect(550f, 90f, 100f, 20f), "Amazon:");
-		amazoneVersion = Convert.ToInt32(GUI.TextField(new Rect(650f, 90f, 100f, 30f), amazoneVersion.ToString(), 25));
+		amazoneVersion = ToInt(GUI.TextField(new Rect(650f, 90f, 100f, 30f), amazoneVersion.ToString(), 25), amazoneVersion);
 		GUI.Label(new Rect(550f, 130f, 100f, 20f), "Mobango:");
-		mobangoVersion = Convert.ToInt32(GUI.TextField(new Rect(650f, 130f, 100f, 30f), mobangoVersion.ToString(), 25));
+		mobangoVersion = ToInt(GUI.TextField(new Rect(650f, 130f, 100f, 30f), mobangoVersion.ToString(), 25), mobangoVersion);
 		GUI.Label(new Rect(550f, 170f, 100f, 20f), "Yandex:");
-		yandexVersion = Convert.ToInt32(GUI.TextField(new Rect(650f, 170f, 100f, 30f), yandexVersion.ToString(), 25));
+		yandexVersion = ToInt(GUI.TextField(new Rect(650f, 170f, 100f, 30f), yandexVersion.ToString(), 25), yandexVersion);
 		GUI.Label(new Rect(550f, 210f, 100f, 20f), "Opera:");
-		operaVersion = Convert.ToInt32(GUI.TextField(new Rect(650f, 210f, 100f, 30f), operaVersion.ToString(), 25));
+		operaVersion = ToInt(GUI.TextField(new Rect(650f, 210f, 100f, 30f), operaVersion.ToString(), 25), operaVersion);
 		if (GUI.Button(new Rect(650f, 250f, 100f, 50f), "Upgrade Versions"))
 		{
 			StartCoroutine(GAME_Services.UpgradeVersions(iosVersion, googleVersion, amazoneVersion, mobangoVersion, operaVersion, yandexVersion));
@@ -204,6 +208,15 @@ public class CreateNewCpt : MonoBehaviour
 			}
 			GUI.TextArea(new Rect(10f, num + 260, 400f, 250f), text3);
 		}
+	}
+
+	/// <summary>
+	/// A field's text as a number; text that is not one yet, such as "" or "12a", keeps nOld.
+	/// </summary>
+	private static int ToInt(string text, int nOld)
+	{
+		int n;
+		return int.TryParse(text, out n) ? n : nOld;
 	}
 
 	/// <summary>

@@ -69,7 +69,7 @@ public class GAME_Services : MonoBehaviour
                 {
                     GAME_UserInfos.MainServerUrl = ssRet.reasonStr;
 
-                    string weburl2 = GAME_UserInfos.MainServerUrl + "/Service.svc/SignIn?userid=" + GAME_UserInfos.UserID.ToString() + "&versionID=" + GAME_Status.CurrentAppVersion.ToString();
+                    string weburl2 = GAME_UserInfos.MainServerUrl + weburl.Substring(weburl.IndexOf("/Service.svc/SignIn?"));
                     w = new WWW(weburl2);
                     yield return w;
                     yield return new WaitForSeconds(0.3f);

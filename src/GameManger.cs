@@ -1126,8 +1126,8 @@ public class GameManger : MonoBehaviour {
             this.stickLength.text = (showLength).ToString("n1");
 
             // Keeps generating grounds until one lies beyond the stick tip plus one more stick
-            // length.
-            while (this.grounds[this.mainGroundIndex].transform.position.x + bridgeLength+GAME_Status.DefaultStickLength > this.grounds[this.endGroundIndex].transform.position.x)
+            // length, or the ground slots are full.
+            while (this.endGroundIndex < this.grounds.Length - 1 && this.grounds[this.mainGroundIndex].transform.position.x + bridgeLength+GAME_Status.DefaultStickLength > this.grounds[this.endGroundIndex].transform.position.x)
             {
                 this.endGroundIndex++;
                 this.grounds[this.endGroundIndex] = this.CreateNewGround(this.endGroundIndex);
@@ -1700,15 +1700,15 @@ public class GameManger : MonoBehaviour {
     }
 
     /// <summary>
-    /// The counter label steps down one per tick until it reaches the new total.
+    /// The counter label steps down one per tick until it reaches the new total, in 0.6 s.
     /// </summary>
     public void MinusCherryForTrain()
     {
         this.animNumber = GAME_UserInfos.NumberCherries;
         GAME_UserInfos.NumberCherries -= GAME_UserInfos.NumCherriesToPlayTrain;
-        float rate = GAME_UserInfos.NumCherriesToPlayTrain;
+        float rate = 0.6f / GAME_UserInfos.NumCherriesToPlayTrain;
         InvokeRepeating("CherryAnimationForContinue", rate, rate);
-        Invoke("EndCherrySpriteAnimation", rate * GAME_UserInfos.NumCherriesForPlay);
+        Invoke("EndCherrySpriteAnimation", rate * GAME_UserInfos.NumCherriesToPlayTrain);
 
         this.cherrySprite.enabled = true;
         this.cherrySprite.PlayForward();
@@ -1821,10 +1821,12 @@ public class GameManger : MonoBehaviour {
     }
 
     /// <summary>
-    /// Re-shows cherries hidden during the failed attempt so they can be collected again.
+    /// Re-shows cherries hidden during the failed attempt so they can be collected again; those
+    /// eaten then are not counted.
     /// </summary>
     void RecoveryCherryActive()
     {
+        this.nEatCherry = 0;
         for (int i = 0; i < m_arrayCherries.Length; i++)
         {
             if (this.m_arrayCherries[i] == null) break;

@@ -147,6 +147,7 @@ public class InputNickname : MonoBehaviour
                         // nothing
                     });
                     Invoke("SetFocusInput", 3f);
+                    Progress.instance.EndAnimation();
 
                     return;
                 }

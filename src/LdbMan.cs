@@ -287,6 +287,7 @@ public class LdbMan : MonoBehaviour {
 					 DestroyObject(arrayCptObjs[i]);
 				}
 			}
+			arrayCptObjs = null;
 		}
 	
 		if(lds.topscores!=null)
@@ -317,6 +318,7 @@ public class LdbMan : MonoBehaviour {
 					 DestroyObject(arraySttObjs[i]);
 				}
 			}
+			arraySttObjs = null;
 		}
 		if(lds.topscores!=null)
 		{

@@ -180,7 +180,7 @@ public static class MultLangDB
 			lng_Me 	= "Ich",
 			lng_Players 	= "Spieler",			
 			lng_MyScore 	= "Meine Punktzahl",
-			lng_DescExistNickname	= "Meine Punktzahl",
+			lng_DescExistNickname	= "Dieser Benutzername existiert bereits",
 			lng_DescInputNickName	= "Bitte gebe deinen Benutzernamen ein",
 			lng_OK	= "Ok",			
 			lng_Cancel	= "Abbrechen",			
@@ -350,8 +350,8 @@ public static class MultLangDB
 		  	lng_Me = "Io",	//Me
 		  	lng_Players = "Giocatori",	//Players
 		  	lng_MyScore = "Il mio punteggio",	//My score
-			lng_DescExistNickname	= "Scegliere un nickname",	//Scegliere un nickname
-			lng_DescInputNickName	= "Questo nick esiste già!",	//Questo nick esiste già!
+			lng_DescExistNickname	= "Questo nick esiste già!",	//Questo nick esiste già!
+			lng_DescInputNickName	= "Scegliere un nickname",	//Scegliere un nickname
 			lng_OK	= "Ok",		//Ok
 			lng_Cancel	= "Annullare",		//Annullare
 			lng_Yes	= "Si",		//Si
@@ -447,7 +447,7 @@ public static class MultLangDB
 			lng_Cash = "キャッシュ",	//現金 （お小遣い）
 			lng_TopPlayers = "トップ・プレーヤー",	//Top Players
 			lng_PlayMode = "プレー・モード",	//Play Mode
-			lng_Play = "試作",	//Play
+			lng_Play = "プレー",	//Play
 			lng_DescWinnerSeePaypal = "勝者には、PayPal\nの入力画面が\n表示されます",	// Winner can see \"Inpaid PayPal Creation Window\", ( に入力画面が表示される )
 			lng_Shop = "ショップ",	//Shop
 			lng_Store = "ストア",	//Store
@@ -527,10 +527,10 @@ public static class MultLangDB
 	/// Sets localeKind from Application.systemLanguage. The chain compares enum names as strings,
 	/// which gives the same result as comparing the SystemLanguage values, because each member name
 	/// is distinct. Only exact names match. SystemLanguage.ChineseSimplified and ChineseTraditional
-	/// are separate members with their own names and fall through, as do English and every other
-	/// language not listed. There is no final else, so an unmatched language leaves localeKind as
-	/// it was. Any text picked before this runs reflects the earlier value of localeKind. Calling
-	/// it again gives the same result for the same device setting.
+	/// are separate members with their own names, so each is tested beside Chinese. English and
+	/// every other language not listed fall through. There is no final else, so an unmatched
+	/// language leaves localeKind as it was. Any text picked before this runs reflects the earlier
+	/// value of localeKind. Calling it again gives the same result for the same device setting.
 	/// </summary>
 	public static void DetectLocaleInfo()
 	{
@@ -541,7 +541,7 @@ public static class MultLangDB
 
 		// The branches are mutually exclusive, so at most one assignment runs. Every name tested
 		// is different, so their order affects only how many comparisons run, not the result.
-		if ( lang_str == SystemLanguage.Chinese.ToString() )
+		if ( lang_str == SystemLanguage.Chinese.ToString() || lang_str == SystemLanguage.ChineseSimplified.ToString() || lang_str == SystemLanguage.ChineseTraditional.ToString() )
 		{
 			// The Chinese strings are the first entry of LangDataInfos.
 			localeKind = LANG_KIND.LNG_CHINESE;

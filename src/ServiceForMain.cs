@@ -48,6 +48,7 @@ public class ServiceForMain : MonoBehaviour {
 	void OnDestroy()
 	{
 		RecieveEvents.onRecievePostScore -= this.onRecievePostScore;
+		RecieveEvents.onRecieveSignIn -= this.onRecieveSignIn;
 	}
 	
 	void InitDialogButtonWords(){
@@ -358,7 +359,8 @@ public class ServiceForMain : MonoBehaviour {
 	}
 		
 	/// <summary>
-	/// Re-enables the game-over buttons. bClose passes 0.5 instead of 2 to the slide-out animation.
+	/// Re-enables the game-over buttons, the free-cherry one only online. bClose passes 0.5 instead
+	/// of 2 to the slide-out animation.
 	/// </summary>
 	public void HideRateMeWindow( bool bClose = false ){
 		if( m_bShowRateMeWindow ){
@@ -374,7 +376,9 @@ public class ServiceForMain : MonoBehaviour {
 			btnMainFour[i].GetComponent<UIButton>().isEnabled = true;
 		}
 		btnContinue.GetComponent<DisableAllButtons>().SetEnableButton();
-		btnFreeCherry.GetComponent<DisableAllButtons>().SetEnableButton();
+		if( GAME_Status.g_bOnline ){
+			btnFreeCherry.GetComponent<DisableAllButtons>().SetEnableButton();
+		}
 
 		if( GAME_UserInfos.playmode == GAME_Status.EasyMode ){
 			btnTrain.GetComponent<DisableAllButtons>().SetEnableButton();
@@ -406,13 +410,15 @@ public class ServiceForMain : MonoBehaviour {
 	
 	/// <summary>
 	/// Enables or disables all game-over buttons together. The train button is touched only in easy
-	/// mode.
+	/// mode, and the free-cherry one is enabled only online.
 	/// </summary>
 	public void SetActiveButtonsOfGameOver( bool bShow ){
 		Debug.Log( "-------- : SetActiveButtonsOfGameOver ---------- start +" );
 		if( bShow ){
-			btnFreeCherry.GetComponent<DisableAllButtons>().SetEnableButton();
-			btnFreeCherry.GetComponent<UIButton>().isEnabled = true;
+			if( GAME_Status.g_bOnline ){
+				btnFreeCherry.GetComponent<DisableAllButtons>().SetEnableButton();
+				btnFreeCherry.GetComponent<UIButton>().isEnabled = true;
+			}
 			btnContinue.GetComponent<DisableAllButtons>().SetEnableButton();
 
 			if( GAME_UserInfos.playmode == GAME_Status.EasyMode ){

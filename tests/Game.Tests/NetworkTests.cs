@@ -107,7 +107,20 @@ public class NetworkTests : GameTest
 		Assert.Contains("\nMessage: Please input your nickname.", Run("click Submit", "wait 0.5", "show"));
 		string screen = Run("type Nickname bob", "click Submit", "wait 2", "show");
 		Assert.Contains("Nickname already exists", screen);
+		Assert.False(Progress.instance.goCircle.activeSelf);
 		Assert.Equal(GAME_UserInfos.noneName, GAME_UserInfos.Username);
+		try
+		{
+			MultLangDB.localeKind = LANG_KIND.LNG_ITALIAN;
+			Assert.Contains("\nMessage: Scegliere un nickname", Run("click OK", "wait 1", "type Nickname", "click Submit", "wait 0.5", "show"));
+			Assert.Contains("DialogMessage: Questo nick esiste già!", Run("type Nickname bob", "click Submit", "wait 2", "show"));
+			MultLangDB.localeKind = LANG_KIND.LNG_GERNAM;
+			Assert.Contains("DialogMessage: Dieser Benutzername existiert bereits", Run("click OK", "wait 1", "click Submit", "wait 2", "show"));
+		}
+		finally
+		{
+			MultLangDB.localeKind = LANG_KIND.LNG_NUMBER;
+		}
 		screen = Run("click OK", "wait 1", "type Nickname alice", "click Submit", "wait 2", "show");
 		Assert.Equal("alice", GAME_UserInfos.Username);
 		Assert.Equal(0, GAME_UserInfos.NeededInputUsername);
@@ -171,6 +184,14 @@ public class NetworkTests : GameTest
 		string saved = Get("GetCptInfosForMan");
 		Assert.Contains("\"cptEasyDescription\":\"Big prize\"", saved);
 		Assert.Contains("\"addNumCpt\":30", saved);
+		// Fields left half typed keep their values and the rest is still drawn; a long sub-server
+		// address is kept whole.
+		Assert.Contains("Button: change", Run("type #2", "show"));
+		Assert.Contains("Button: change", Run("type #4 12//2026", "show"));
+		Run("type #3 7", "type #5 " + serverUrl + "/sub/server/path", "click change", "wait 1");
+		saved = Get("GetCptInfosForMan");
+		Assert.Contains("\"addNumCpt\":30,\"addNumStatic\":7", saved);
+		Assert.Contains(serverUrl + "/sub/server/path\"", saved);
 		Run("type #15 5", "click Upgrade Versions", "wait 1");
 		Assert.Contains("\"ios\":2,\"google\":5", Get("GetAllowVersions"));
 	}
@@ -186,6 +207,10 @@ public class NetworkTests : GameTest
 			Assert.Contains("Expert: Expert", Run("wait 3", "show"));
 			Assert.Contains("PlayMode: MODE DE JEU", Run("click Play", "wait 2", "show"));
 			Assert.Contains("Mode: Cerise", Run("click PlayCherry", "wait 2", "show"));
+			Environment.SetEnvironmentVariable("LANG", "zh_CN.UTF-8");
+			Assert.Contains("Expert: 专家", Run("load first", "wait 3", "show"));
+			Environment.SetEnvironmentVariable("LANG", "ja_JP.UTF-8");
+			Assert.Contains("PlayCherry: プレー", Run("click Play", "wait 2", "show"));
 		}
 		finally
 		{

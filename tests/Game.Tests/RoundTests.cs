@@ -46,7 +46,8 @@ public class RoundTests : GameTest
 		GAME_UserInfos.NumberCherries = 10;
 		host.Start();
 		ToMain();
-		Run("press", "release", "wait 6", "click Train", "wait 4");
+		Assert.Contains("Cherries: 7", Run("press", "release", "wait 6", "click Train", "wait 0.7", "show"));
+		Run("wait 3.3");
 		Assert.Equal(1, GAME_UserInfos.bTrainMode);
 		Assert.Equal(7, GAME_UserInfos.NumberCherries);
 	}
@@ -152,6 +153,13 @@ public class RoundTests : GameTest
 		Assert.Equal(0, GAME_UserInfos.bTrainMode);
 		Assert.Equal(11, GAME_UserInfos.NumberCherries);
 		Assert.Contains("CongratulationsText: Training complete!", Show());
+	}
+
+	[Fact]
+	public void TrainingStickPastEveryGroundSlotStillFallsIntoTheWater()
+	{
+		StartTraining();
+		Assert.Contains("GameOverTitle: GAME OVER", Run("press", "wait 12", "release", "wait 30", "show"));
 	}
 
 	[Fact]

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public enum SystemLanguage
 	{
-		Chinese, ChineseSimplified, English, French, German, Italian, Japanese, Korean, Russian, Spanish
+		Chinese, ChineseSimplified, ChineseTraditional, English, French, German, Italian, Japanese, Korean, Russian, Spanish
 	}
 
 	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }

@@ -28,6 +28,11 @@ namespace UnityEngine
 			return Engine.guiPresses.Remove(index);
 		}
 
+		public static string TextField(Rect position, string text)
+		{
+			return Field("TextField", text, -1);
+		}
+
 		public static string TextField(Rect position, string text, int maxLength)
 		{
 			return Field("TextField", text, maxLength);
