@@ -267,7 +267,7 @@ public static class Scenes
 			trainCherries[i] = Cherry(Prefab("TrainCherry" + i, (right[g] + right[g + 1] - width[g + 1]) / 2f, -9f));
 		}
 
-		GameObject rightGround = Ground(Obj("RightGround", null, 7f, -10f), 5f);
+		GameObject rightGround = Obj("RightGround", null, 7f, -10f);
 		GameObject water = Obj("Water", null, 0f, -30f);
 		WaterAnimation waterAnim = water.Add<WaterAnimation>();
 		CharacterController black = Character("Character", -14.7f, -10f);

@@ -70,11 +70,11 @@ public class NetworkTests : GameTest
 		Assert.Contains("load shop", Run("wait 2", "click Shop", "wait 2"));
 		Assert.Contains("load first", Run("click Home", "wait 2"));
 		Assert.Contains("load main", Run("click Play", "wait 2", "click PlayCherry", "wait 2"));
-		Run("press", "wait 0.1", "release", "wait 6");
+		Run("press", "release", "wait 6");
 		Assert.Contains("load shop", Run("click Shop", "wait 2"));
 		Assert.Contains("load main", Run("click Back", "wait 2"));
 		Assert.Contains("load main", Run("wait 2", "click Restart", "wait 2"));
-		Run("press", "wait 0.1", "release", "wait 6");
+		Run("press", "release", "wait 6");
 		Assert.Contains("load first", Run("click Home", "wait 2"));
 		Assert.Contains("load first", Run("load signin", "wait 1", "click SignOut", "wait 1"));
 	}
@@ -86,7 +86,7 @@ public class NetworkTests : GameTest
 		Get("PostNewScore?userID=1&newScore=50&BestAlso=1&PlayMode=true");
 		SignUpInMain();
 		Land();
-		Run("press", "wait 0.1", "release", "wait 6");
+		Run("press", "release", "wait 6", "click No", "wait 3");
 		Assert.True(GAME_UserInfos.EasyBestScore > 0);
 		Assert.Equal(GAME_UserInfos.EasyBestScore, GAME_UserInfos.PostedEasyBestScore);
 		string screen = Run("click Leaderboard", "wait 3", "show");

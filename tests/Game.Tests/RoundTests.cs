@@ -232,6 +232,19 @@ public class RoundTests : GameTest
 	}
 
 	[Fact]
+	public void RunIsResumedStandingOnAGroundBelowTheStartLine()
+	{
+		SaveLayout(false, 4f, 20f, 32f);
+		TotalInfo low = GAME_Status.ReadInfos();
+		low.bInfos[0].y = low.characterPosY = -11.5f;
+		low.characterPosX = 1.9f;
+		GAME_Status.SaveBridges(low);
+		host.Start();
+		ToMain();
+		Assert.Equal(-11.5f, Character().position.y, 2);
+	}
+
+	[Fact]
 	public void LandingScoresOneForTheNextGroundAndMoreForSkipping()
 	{
 		GAME_UserInfos.StickLength = 20;

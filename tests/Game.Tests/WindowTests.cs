@@ -32,7 +32,7 @@ public class WindowTests : GameTest
 	}
 
 	/// <summary>A stick held for hold seconds, then the fall and the game over.</summary>
-	string Die(string hold = "0.1")
+	string Die(string hold = "0")
 	{
 		return Run("press", "wait " + hold, "release", "wait 4.5", "show");
 	}
