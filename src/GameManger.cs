@@ -170,10 +170,6 @@ public class GameManger : MonoBehaviour {
     int targetNumber;
     int nCycleChange = 1;
 
-    public GameManger()
-    {
-    }
-
     void Awake()
     {
         spr_target.SetActive(false);
@@ -441,7 +437,7 @@ public class GameManger : MonoBehaviour {
         if (tInfos != null)
         {
             // A save made under a different user id is ignored, and the default layout is built.
-            if (tInfos != null && tInfos.prevUserID == GAME_UserInfos.UserID)
+            if (tInfos.prevUserID == GAME_UserInfos.UserID)
             {
                 int index1 = 0;
                 // Saved blocks go back into the same slots, starting at nFirst, so mainGroundIndex
@@ -748,7 +744,7 @@ public class GameManger : MonoBehaviour {
                         , this.grounds[newIndex - 1].gameObject.transform.position.y
                         , newG.gameObject.transform.position.x, newG.gameObject.transform.position.y - newWidth);
 
-                    int o = AddNewCherry(new Vector3(newG.gameObject.transform.position.x - UnityEngine.Random.Range(0f, newWidth)
+                    AddNewCherry(new Vector3(newG.gameObject.transform.position.x - UnityEngine.Random.Range(0f, newWidth)
                         , UnityEngine.Random.Range(newG.gameObject.transform.position.y + 6, fMaxY + 1)
                         , newG.gameObject.transform.position.z), bImpGround);
                 }
@@ -756,7 +752,7 @@ public class GameManger : MonoBehaviour {
                 {
                     // The cherry is centred over the new ground; AddNewCherry lifts non-hard
                     // cherries by 10.
-                    int o = AddNewCherry(new Vector3(newG.gameObject.transform.position.x - newWidth / 2.0f
+                    AddNewCherry(new Vector3(newG.gameObject.transform.position.x - newWidth / 2.0f
                      , newG.gameObject.transform.position.y, newG.gameObject.transform.position.z), bImpGround);
                 }
 
@@ -783,12 +779,7 @@ public class GameManger : MonoBehaviour {
     /// </summary>
     float GetY4(float x1, float y1, float x2, float y2, float x3, float y3)
     {
-        float w4 = x2 - x1;
-        float w5 = x3 - x1;
-        float w6 = y2 - y1;
-        float w7 = w6 * (w5 / w4);
-        float mY = y1 + w7;
-        return mY;
+        return y1 + (y2 - y1) * ((x3 - x1) / (x2 - x1));
     }
 
     /// <summary>
@@ -798,8 +789,6 @@ public class GameManger : MonoBehaviour {
     int AddNewCherry(Vector3 posCherry, bool bFrontImp)
     {
         int index1 = 0;
-
-        index1 = 0;
         for (; index1 < this.m_arrayCherries.Length; index1++)
         {
             if (this.m_arrayCherries[index1] == null) break;
@@ -830,12 +819,10 @@ public class GameManger : MonoBehaviour {
         int prev=0;
         int max=0;
 
-        max = 0;
         for (; max < this.m_arrayCherries.Length; max++)
         {
             if (this.m_arrayCherries[max] == null) break;
         }
-        prev = 0;
         for (; prev < max; prev++)
         {
             if (this.m_arrayCherries[prev].transform.position.x > Camera.main.transform.position.x - camHalfWidth)
@@ -869,7 +856,6 @@ public class GameManger : MonoBehaviour {
     void RemoveEatCherry()
     {
         int i = 0;
-        i = 0;
         for (; i < this.m_arrayCherries.Length; i++)
         {
             if (this.m_arrayCherries[i] == null) break;
@@ -1162,14 +1148,14 @@ public class GameManger : MonoBehaviour {
             {
                 if (this.character.transform.position.x < this.ptReach.x)
                 {
-                    Vector2 detalMove1;
+                    Vector2 deltaMove;
                     // First walk to the main ground's edge, then tilt to the stick's angle.
                     if (this.character.transform.position.x < this.grounds[this.mainGroundIndex].transform.position.x)
                     {
-                        detalMove1 = (Vector2)(Vector3.right * Time.deltaTime * this.walkSpeed);
-                        Vector2 mNext1 = new Vector2(this.character.transform.position.x, this.character.transform.position.y) + detalMove1;
+                        deltaMove = Vector3.right * Time.deltaTime * this.walkSpeed;
+                        Vector2 nextPos = new Vector2(this.character.transform.position.x, this.character.transform.position.y) + deltaMove;
 
-                        if (mNext1.x >= this.grounds[this.mainGroundIndex].transform.position.x)
+                        if (nextPos.x >= this.grounds[this.mainGroundIndex].transform.position.x)
                         {
                             this.character.transform.position = new Vector3(this.grounds[this.mainGroundIndex].transform.position.x, this.grounds[this.mainGroundIndex].transform.position.y, this.character.transform.position.z);
                             // fRealAngle 180 means the stick touched no ground, so the character
@@ -1178,17 +1164,17 @@ public class GameManger : MonoBehaviour {
                         }
                         else
                         {
-                            character.transform.Translate(detalMove1);
+                            character.transform.Translate(deltaMove);
                         }
                     }
                     else
                     {
-                        detalMove1 = walkDirect * Time.deltaTime * this.walkSpeed;
-                        Vector2 mNext1 = new Vector2(this.character.transform.position.x, this.character.transform.position.y) + detalMove1;
+                        deltaMove = walkDirect * Time.deltaTime * this.walkSpeed;
+                        Vector2 nextPos = new Vector2(this.character.transform.position.x, this.character.transform.position.y) + deltaMove;
 
                         // At the tip the stick becomes a trigger, the character jumps, and landing
                         // or death checks run every 0.1 s.
-                        if (mNext1.x >= this.ptReach.x)
+                        if (nextPos.x >= this.ptReach.x)
                         {
                             this.character.transform.position = new Vector3(this.ptReach.x, this.character.transform.position.y, this.character.transform.position.z);
                             this.bridges[this.mainBridgeIndex].GetComponent<BoxCollider2D>().isTrigger = true;
@@ -1203,7 +1189,7 @@ public class GameManger : MonoBehaviour {
                         }
                         else
                         {
-                            this.character.transform.position = new Vector3(this.character.transform.position.x + detalMove1.x, this.character.transform.position.y + detalMove1.y, this.character.transform.position.z);
+                            this.character.transform.position = new Vector3(this.character.transform.position.x + deltaMove.x, this.character.transform.position.y + deltaMove.y, this.character.transform.position.z);
                         }
                     }
                 }
@@ -1223,20 +1209,20 @@ public class GameManger : MonoBehaviour {
             {
                 // Stops diffCAG short of the landed ground's right edge, the same offset as on a
                 // fresh start.
-                Vector2 detalMove1;
+                Vector2 deltaMove;
                 float endX = this.grounds[this.nFalledGround].transform.position.x - this.diffCAG;
                 if (this.character.transform.position.x < endX)
                 {
-                    detalMove1 = (Vector2)(Vector3.right * Time.deltaTime * this.walkSpeed);
-                    Vector2 mNext1 = new Vector2(this.character.transform.position.x, this.character.transform.position.y) + detalMove1;
+                    deltaMove = Vector3.right * Time.deltaTime * this.walkSpeed;
+                    Vector2 nextPos = new Vector2(this.character.transform.position.x, this.character.transform.position.y) + deltaMove;
 
-                    if (mNext1.x >= endX)
+                    if (nextPos.x >= endX)
                     {
                         this.character.transform.position = new Vector3(endX, this.grounds[this.nFalledGround].transform.position.y, this.character.transform.position.z);
                     }
                     else
                     {
-                        this.character.transform.Translate(detalMove1);
+                        this.character.transform.Translate(deltaMove);
                     }
                 }
                 else
@@ -1256,32 +1242,32 @@ public class GameManger : MonoBehaviour {
             Vector3 diffDist;
             if (bWalk == 1) diffDist = this.character.transform.position - this.diffCamAndCha;
             else diffDist = this.mainGroundPos - this.diffCamAndMainGround;
-            Vector2 detalMove2 = (Vector2)((Vector3)diffDist - Camera.main.gameObject.transform.position);
+            Vector2 deltaToTarget = diffDist - Camera.main.gameObject.transform.position;
 
             if (bMoveCamera == 1)
             { 
-                Vector3 detalMove = new Vector3(0,0,0);
+                Vector3 deltaMove = new Vector3(0,0,0);
                 // While falling, the camera follows only the character's vertical movement.
                 if (bFalling)
                 {
-                    detalMove = new Vector3(0, this.character.transform.position.y - this.fallingCharacterPosY, 0);
+                    deltaMove = new Vector3(0, this.character.transform.position.y - this.fallingCharacterPosY, 0);
                     this.fallingCharacterPosY = this.character.transform.position.y;
                     background.EndAnimation();
                 }
                 else
                 {
                     background.StartAnimation();
-                    if (detalMove2.magnitude > 0)
+                    if (deltaToTarget.magnitude > 0)
                     {
-                        Vector3 tmpVector = (Vector3)detalMove2;
+                        Vector3 tmpVector = deltaToTarget;
                         tmpVector.Normalize();
 
-                        detalMove = this.walkSpeed * Time.deltaTime * tmpVector;
+                        deltaMove = this.walkSpeed * Time.deltaTime * tmpVector;
                         // The last step snaps onto the target; the camera stops there unless the
                         // character is still walking.
-                        if (detalMove.magnitude>detalMove2.magnitude)
+                        if (deltaMove.magnitude>deltaToTarget.magnitude)
                         {
-                            detalMove = (Vector3)detalMove2;
+                            deltaMove = deltaToTarget;
                             if (bWalk == 0)
                             {
                                 bMoveCamera = 0;
@@ -1296,24 +1282,24 @@ public class GameManger : MonoBehaviour {
                     }
                 }
                 
-                Camera.main.gameObject.transform.Translate(detalMove);
+                Camera.main.gameObject.transform.Translate(deltaMove);
             }
-            else if (detalMove2.x < 0 && bMoveCamera == 2)
+            else if (deltaToTarget.x < 0 && bMoveCamera == 2)
             {
                 // Mode 2 only moves left. When the next step would overshoot, it snaps, stops and
                 // re-enables the stick.
-                Vector3 tmpVector = (Vector3)detalMove2;
+                Vector3 tmpVector = deltaToTarget;
                 tmpVector.Normalize();
-                Vector3 detalMove = this.walkSpeed * Time.deltaTime * tmpVector * 2;
-                if (detalMove.x < detalMove2.x)
+                Vector3 deltaMove = this.walkSpeed * Time.deltaTime * tmpVector * 2;
+                if (deltaMove.x < deltaToTarget.x)
                 {
-                    detalMove = (Vector3)detalMove2;
+                    deltaMove = deltaToTarget;
                     bMoveCamera = 0;
                     background.EndAnimation();
 
                     ShowLengthText();
                 }
-                Camera.main.gameObject.transform.Translate(detalMove);
+                Camera.main.gameObject.transform.Translate(deltaMove);
             }
             
             CheckCherryOnScreen();
@@ -1690,7 +1676,7 @@ public class GameManger : MonoBehaviour {
         PlayCherrySound.instance.PlaySound();
         this.cherryNumber.text = curCherries.ToString();
         this.cherryNumber.GetComponent<TweenScale>().ResetToBeginning();
-        (this.cherryNumber.GetComponent<TweenScale>() as Behaviour).enabled = (true);
+        this.cherryNumber.GetComponent<TweenScale>().enabled = true;
         this.cherryNumber.GetComponent<TweenScale>().PlayForward();
     }
 
@@ -1909,9 +1895,9 @@ public class GameManger : MonoBehaviour {
             tInfos.beforeBridge.posX = this.bridges[this.mainBridgeIndex - 1].transform.position.x;
             tInfos.beforeBridge.posY = this.bridges[this.mainBridgeIndex - 1].transform.position.y;
             tInfos.beforeBridge.length = this.bridges[this.mainBridgeIndex - 1].transform.localScale.y;
-            Vector3 xx;
+            Vector3 axis;
             // The stored angle is applied negated about z on restore.
-            this.bridges[this.mainBridgeIndex - 1].transform.rotation.ToAngleAxis(out tInfos.beforeBridge.angle, out xx);
+            this.bridges[this.mainBridgeIndex - 1].transform.rotation.ToAngleAxis(out tInfos.beforeBridge.angle, out axis);
         }
         else
         {
@@ -2016,7 +2002,7 @@ public class GameManger : MonoBehaviour {
             if (this.grounds[i] != null)
             {
                 float tmpAngle = fRealAngle;
-                Vector2 widthV1 = (Vector2)(this.grounds[i].transform.position - this.bridges[this.mainBridgeIndex].transform.position);
+                Vector2 widthV1 = this.grounds[i].transform.position - this.bridges[this.mainBridgeIndex].transform.position;
 
                 Vector2 widthV2 = widthV1 + new Vector2(-this.grounds[i].transform.localScale.x, 0.0f);
 
@@ -2071,11 +2057,11 @@ public class GameManger : MonoBehaviour {
             fRealAngle = 180.0f;
             this.walkDirect = Vector3.right;
             // The character walks 0.2 past the base and then falls.
-            this.ptReach = (Vector2)(this.bridges[this.mainBridgeIndex].transform.position + Vector3.right * 0.2f);
+            this.ptReach = this.bridges[this.mainBridgeIndex].transform.position + Vector3.right * 0.2f;
         }
         else
         {
-            this.walkDirect = (Vector2)(Quaternion.AngleAxis(fRealAngle, Vector3.forward) * Vector3.right);
+            this.walkDirect = Quaternion.AngleAxis(fRealAngle, Vector3.forward) * Vector3.right;
             this.walkDirect.Normalize();
             this.ptReach = new Vector2(this.bridges[this.mainBridgeIndex].transform.position.x, this.bridges[this.mainBridgeIndex].transform.position.y) + this.walkDirect * curLength;
 
