@@ -67,7 +67,7 @@ public class CreateNewCpt : MonoBehaviour
 	private void onRecieveCptInfosForMan(int nError, CptInfosForMan cptInfo)
 	{
 		// On error the fields keep their defaults, so the cash areas still read "Not recieved".
-		if (nError == 0)
+		if (nError == (int)ws_error.NONE)
 		{
 			addCptNumPlayer = cptInfo.addNumCpt;
 			addStaticNumPlayer = cptInfo.addNumStatic;
@@ -107,7 +107,7 @@ public class CreateNewCpt : MonoBehaviour
 
 	private void onRecieveAllowVersions(int nError, AllowVersions allowVersions)
 	{
-		if (nError == 0)
+		if (nError == (int)ws_error.NONE)
 		{
 			iosVersion = allowVersions.ios;
 			googleVersion = allowVersions.google;
@@ -120,14 +120,14 @@ public class CreateNewCpt : MonoBehaviour
 
 	private void onRecieveSaveCptInfosForMan(int nError, int nRet)
 	{
-		if (nError == 0)
+		if (nError == (int)ws_error.NONE)
 		{
 		}
 	}
 
 	public void onRecieveLeaderboards(int nError, Leaderboards lds, bool bPlayMode)
 	{
-		if (nError == 0)
+		if (nError == (int)ws_error.NONE)
 		{
 			if (bPlayMode)
 			{
@@ -185,28 +185,26 @@ public class CreateNewCpt : MonoBehaviour
 			StartCoroutine(GAME_Services.UpgradeVersions(iosVersion, googleVersion, amazoneVersion, mobangoVersion, operaVersion, yandexVersion));
 		}
 		// Top of the easy board; the hard board sits 260 below, its 250 height plus a 10 gap.
-		int num = 320;
+		int boardTop = 320;
 		if (ldsInfoEasy != null && ldsInfoEasy.topscores != null)
 		{
-			GUI.Label(new Rect(420f, 320f, 100f, 40f), ldsInfoEasy.numStaticPlayers.ToString());
-			string text = string.Empty;
+			GUI.Label(new Rect(420f, boardTop, 100f, 40f), ldsInfoEasy.numStaticPlayers.ToString());
+			string textEasy = string.Empty;
 			// Rank is list position plus one, so it relies on SortLeaderboard having run.
 			for (int i = 0; i < ldsInfoEasy.topscores.cptInfos.Count; i++)
 			{
-				string text2 = text;
-				text = text2 + (i + 1) + "\t" + ldsInfoEasy.topscores.cptInfos[i].username + "\t" + ldsInfoEasy.topscores.cptInfos[i].score + "\t\t" + ldsInfoEasy.topscores.cptInfos[i].paypal + "\n";
+				textEasy += (i + 1) + "\t" + ldsInfoEasy.topscores.cptInfos[i].username + "\t" + ldsInfoEasy.topscores.cptInfos[i].score + "\t\t" + ldsInfoEasy.topscores.cptInfos[i].paypal + "\n";
 			}
-			GUI.TextArea(new Rect(10f, num, 400f, 250f), text);
+			GUI.TextArea(new Rect(10f, boardTop, 400f, 250f), textEasy);
 		}
 		if (ldsInfoHard != null && ldsInfoHard.topscores != null)
 		{
-			string text3 = string.Empty;
+			string textHard = string.Empty;
 			for (int j = 0; j < ldsInfoHard.topscores.cptInfos.Count; j++)
 			{
-				string text2 = text3;
-				text3 = text2 + (j + 1) + "\t" + ldsInfoHard.topscores.cptInfos[j].username + "\t" + ldsInfoHard.topscores.cptInfos[j].score + "\t\t" + ldsInfoHard.topscores.cptInfos[j].paypal + "\n";
+				textHard += (j + 1) + "\t" + ldsInfoHard.topscores.cptInfos[j].username + "\t" + ldsInfoHard.topscores.cptInfos[j].score + "\t\t" + ldsInfoHard.topscores.cptInfos[j].paypal + "\n";
 			}
-			GUI.TextArea(new Rect(10f, num + 260, 400f, 250f), text3);
+			GUI.TextArea(new Rect(10f, boardTop + 260, 400f, 250f), textHard);
 		}
 	}
 
@@ -242,14 +240,14 @@ public class CreateNewCpt : MonoBehaviour
 					{
 						continue;
 					}
-					bool flag = true;
+					bool bChangeTwo = true;
 					// updatedtime is parsed on every comparison, so it must be in a format
 					// Convert.ToDateTime accepts under the current culture.
 					if (ldb.topscores.staticInfos[i].score == ldb.topscores.staticInfos[j].score && Convert.ToDateTime(ldb.topscores.staticInfos[i].updatedtime) <= Convert.ToDateTime(ldb.topscores.staticInfos[j].updatedtime))
 					{
-						flag = false;
+						bChangeTwo = false;
 					}
-					if (flag)
+					if (bChangeTwo)
 					{
 						PlayerInfo playerInfo = ldb.topscores.staticInfos[i];
 						ldb.topscores.staticInfos[i] = ldb.topscores.staticInfos[j];
@@ -268,16 +266,16 @@ public class CreateNewCpt : MonoBehaviour
 					{
 						continue;
 					}
-					bool flag2 = true;
+					bool bChangeTwo = true;
 					if (ldb.topscores.cptInfos[k].score == ldb.topscores.cptInfos[l].score && Convert.ToDateTime(ldb.topscores.cptInfos[k].updatedtime) <= Convert.ToDateTime(ldb.topscores.cptInfos[l].updatedtime))
 					{
-						flag2 = false;
+						bChangeTwo = false;
 					}
-					if (flag2)
+					if (bChangeTwo)
 					{
-						PlayerInfo playerInfo2 = ldb.topscores.cptInfos[k];
+						PlayerInfo playerInfo = ldb.topscores.cptInfos[k];
 						ldb.topscores.cptInfos[k] = ldb.topscores.cptInfos[l];
-						ldb.topscores.cptInfos[l] = playerInfo2;
+						ldb.topscores.cptInfos[l] = playerInfo;
 					}
 				}
 			}

@@ -33,16 +33,16 @@ public class recordload : MonoBehaviour {
 
 		ServiceForMain.instance.SetActiveButtonsOfGameOver (false);
 
-        if ( nError == 0)
+        if ( nError == (int)ws_error.NONE)
             LdbMan.instance.AppearAnimation(lds);
-		else if( nError == 1 )
+		else if( nError == (int)ws_error.SELFNETWORK )
 		{
 			DialogManager.Instance.SetLabel (Descripts.Str_OK, Descripts.Str_Cancel, Descripts.Str_OK);
 			DialogManager.Instance.ShowSubmitDialog ("Connection error!", "There may be an issue with your network.", (bool result) => { ServiceForMain.instance.SetActiveButtonsOfGameOver(true); });
 		}
 
 
-		// Codes other than 0 and 1 show nothing; the progress bar still closes after 1.5 s.
+		// Codes other than NONE and SELFNETWORK show nothing; the progress bar still closes after 1.5 s.
 		Invoke ("CloseProgressBar", 1.5f);
 	}
 
