@@ -187,7 +187,7 @@ public class BtnShowHide : MonoBehaviour {
 	{
 		if (GAME_Status.bFirstOpened)
 		{
-			lblStick.GetComponent<TweenPosition>().delay = fStartDelayTime;;
+			lblStick.GetComponent<TweenPosition>().delay = fStartDelayTime;
 			lblStick.GetComponent<TweenPosition>().ResetToBeginning();
 			lblStick.GetComponent<TweenPosition>().PlayForward();
 			

@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class BtnTrain : MonoBehaviour
 {
-	public BtnTrain()
-	{
-	}
-	
 	void Start()
 	{
 	

@@ -180,7 +180,7 @@ public class LdbMan : MonoBehaviour {
 				// Example: 100 listed, 1100 players, lowest 500, score 250 gives 100 + 0.5*1000 =
 				// 600. A score of 0 or less keeps -1.
 				int ranknumber=lds.numCptPlayers - lds.topscores.cptInfos.Count;
-				rankInt = lds.topscores.cptInfos.Count + (int)((1.0f-(float)numScore/(float)lowestScore)*ranknumber);
+				rankInt = lds.topscores.cptInfos.Count + (int)((1.0f-(float)numScore/lowestScore)*ranknumber);
 			}
 		}
 		
@@ -223,7 +223,7 @@ public class LdbMan : MonoBehaviour {
 			else if(numScore2>0)
 			{
 				int ranknumber=lds.numStaticPlayers - lds.topscores.staticInfos.Count;
-				rankInt2 = lds.topscores.staticInfos.Count + (int)((1.0f-(float)numScore2/(float)lowestScore)*ranknumber);
+				rankInt2 = lds.topscores.staticInfos.Count + (int)((1.0f-(float)numScore2/lowestScore)*ranknumber);
 			}
 			// This label is only written when the all-time list has entries; otherwise it keeps
 			// its earlier text.

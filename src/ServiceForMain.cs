@@ -391,7 +391,7 @@ public class ServiceForMain : MonoBehaviour {
 		}
 	}
 	
-	private void onRecieveSignIn( int errorm, SignUpRet sRet ){
+	private void onRecieveSignIn( int nError, SignUpRet sRet ){
 
 	}
 

@@ -153,9 +153,7 @@ public class ServiceRetRoutine
 		
 		// The end time is relative to the device's local clock. For example, remainSeconds 90
 		// means 90 s from now.
-		DateTime df = DateTime.Now.AddSeconds(cptInfo.remainSeconds);
-		
-		GAME_UserInfos.CompetitionEndTime = df;
+		GAME_UserInfos.CompetitionEndTime = DateTime.Now.AddSeconds(cptInfo.remainSeconds);
 	}
 	
 	private static void UnpostedDataProcess()

@@ -7,8 +7,8 @@ public class close : MonoBehaviour {
 	void Start () {
 		// Half extents of the orthographic view. The button is pinned to the top-left corner, then
 		// moved 40 units inward.
-		float sWidth = (float)uiCamera.aspect*uiCamera.orthographicSize;
-		float sHeight = (float)uiCamera.orthographicSize;
+		float sWidth = uiCamera.aspect*uiCamera.orthographicSize;
+		float sHeight = uiCamera.orthographicSize;
 		Vector3 v3 = new Vector3(uiCamera.gameObject.transform.position.x - sWidth, uiCamera.gameObject.transform.position.y + sHeight, gameObject.transform.position.z);
 		gameObject.transform.position = v3;
 		Vector3 startPosV3 = gameObject.transform.localPosition;
