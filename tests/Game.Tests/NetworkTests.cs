@@ -48,7 +48,7 @@ public class NetworkTests : GameTest
 	}
 
 	[Fact]
-	public void J1_HomeMenuSlidesInAndServicesLiveOn()
+	public void HomeMenuSlidesInAndServicesLiveOn()
 	{
 		host.Start();
 		string screen = Run("wait 3", "show");
@@ -63,7 +63,7 @@ public class NetworkTests : GameTest
 	}
 
 	[Fact]
-	public void J3_NavigationBetweenScenes()
+	public void NavigationBetweenScenes()
 	{
 		server.Stop();
 		host.Start();
@@ -80,7 +80,7 @@ public class NetworkTests : GameTest
 	}
 
 	[Fact]
-	public void J12_LeaderboardShowsMyRankAndConnectionError()
+	public void LeaderboardShowsMyRankAndConnectionError()
 	{
 		OtherPlayer(1, "bob");
 		Get("PostNewScore?userID=1&newScore=50&BestAlso=1&PlayMode=true");
@@ -99,7 +99,7 @@ public class NetworkTests : GameTest
 	}
 
 	[Fact]
-	public void J15_NicknameIsAskedForAndSubmittedUnlessTaken()
+	public void NicknameIsAskedForAndSubmittedUnlessTaken()
 	{
 		OtherPlayer(1, "bob");
 		SignUpInMain();
@@ -128,7 +128,7 @@ public class NetworkTests : GameTest
 	}
 
 	[Fact]
-	public void J16_SignUpShowsUserAndRefusedVersionBringsDialog()
+	public void SignUpShowsUserAndRefusedVersionBringsDialog()
 	{
 		host.Start();
 		string screen = Run("load main", "wait 11.5", "show");
@@ -143,7 +143,7 @@ public class NetworkTests : GameTest
 	}
 
 	[Fact]
-	public void J17_OfflineClearsOnlineAndSignIn()
+	public void OfflineClearsOnlineAndSignIn()
 	{
 		SignUpInMain();
 		Assert.True(GAME_Status.g_bOnline && GAME_Status.GameSignIn);
@@ -155,7 +155,7 @@ public class NetworkTests : GameTest
 	}
 
 	[Fact]
-	public void J19_SignInScreenForms()
+	public void SignInScreenForms()
 	{
 		Run("load signin", "wait 1");
 		Assert.Contains("SignUpTitle: Sign Up", Run("show"));
@@ -166,7 +166,7 @@ public class NetworkTests : GameTest
 	}
 
 	[Fact]
-	public void J20_AdminShowsSettingsAndBoardsAndSaves()
+	public void AdminShowsSettingsAndBoardsAndSaves()
 	{
 		OtherPlayer(1, "bob");
 		OtherPlayer(2, "carl");
@@ -197,7 +197,7 @@ public class NetworkTests : GameTest
 	}
 
 	[Fact]
-	public void J21_TitlesInDeviceLanguage()
+	public void TitlesInDeviceLanguage()
 	{
 		string lang = Environment.GetEnvironmentVariable("LANG");
 		try
@@ -220,7 +220,7 @@ public class NetworkTests : GameTest
 	}
 
 	[Fact]
-	public void J22_SmallScriptsDoTheirPart()
+	public void SmallScriptsDoTheirPart()
 	{
 		Run("load admin", "wait 0.5");
 		Assert.Contains("Label: Cash:", Run("show"));

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The round (J2, J5, J6, J9, J10, J11) and the rules it rests on.</summary>
+/// <summary>The round and the rules it rests on.</summary>
 public class RoundTests : GameTest
 {
 	string ToMain(string mode = "PlayCherry")

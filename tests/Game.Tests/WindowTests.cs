@@ -44,7 +44,7 @@ public class WindowTests : GameTest
 	}
 
 	[Fact]
-	public void J4_ModeChoiceShowsTheCompetitionAndPlaysCash()
+	public void ModeChoiceShowsTheCompetitionAndPlaysCash()
 	{
 		GAME_UserInfos.CompetitionNumber = 2;
 		// The last Cherry run ended in a death: Cash still opens on a new run.
@@ -61,7 +61,7 @@ public class WindowTests : GameTest
 	}
 
 	[Fact]
-	public void J7_GameOverShowsScoreBestAndTheShortStickDialog()
+	public void GameOverShowsScoreBestAndTheShortStickDialog()
 	{
 		GAME_UserInfos.StickLength = 1;
 		OpenMain();
@@ -79,7 +79,7 @@ public class WindowTests : GameTest
 	}
 
 	[Fact]
-	public void J8_ContinueNeedsCherriesThenPaysAndTheRoundGoesOn()
+	public void ContinueNeedsCherriesThenPaysAndTheRoundGoesOn()
 	{
 		GAME_UserInfos.NumberCherries = 3;
 		OpenMain();
@@ -110,7 +110,7 @@ public class WindowTests : GameTest
 	}
 
 	[Fact]
-	public void J13_FreeCherryWindowShareAndVideoGrantCherries()
+	public void FreeCherryWindowShareAndVideoGrantCherries()
 	{
 		int posts = SocialService.Posts.Count;
 		OpenMain();
@@ -136,7 +136,7 @@ public class WindowTests : GameTest
 	}
 
 	[Fact]
-	public void J14_RateMeWindowWhenDueRewardsAReturnAndNeedsTheNetwork()
+	public void RateMeWindowWhenDueRewardsAReturnAndNeedsTheNetwork()
 	{
 		GAME_UserInfos.NumShownItAd = 3;
 		GAME_UserInfos.bMustDo = 1;
@@ -157,7 +157,7 @@ public class WindowTests : GameTest
 	}
 
 	[Fact]
-	public void J18_ShopBuysEachItemWithCherries()
+	public void ShopBuysEachItemWithCherries()
 	{
 		GAME_UserInfos.NumberCherries = 350;
 		Assert.Equal("10m", Line(OpenShop(), "StickLength"));
